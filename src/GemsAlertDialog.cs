@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GemsAlertDialog : MonoBehaviour, IGameDialog
+{
+    [SerializeField]
+    private Text alertText;
+
+    /// <summary>
+    /// Replaces the message text and shows the gem alert.
+    /// </summary>
+    public void CreateDialog(string message)
+    {
+        alertText.text = message;
+        Open();
+    }
+
+    public void Open()
+    {
+        gameObject.SetActive(true);
+    }
+
+    public void Close()
+    {
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,5 @@
+public interface ISpawnFactory {
+
+	void Startup();
+	void SpawnInScene();
+}

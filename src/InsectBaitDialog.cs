@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class InsectBaitDialog : MonoBehaviour, IGameDialog
+{
+    public void Open()
+    {
+        gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Turns on the insect bait boost, then removes one item 5006.
+    /// </summary>
+    public void UseBait()
+    {
+        Managers.Booster.UseInsectBait();
+        Managers.Inventory.DeleteItemById(5006);
+        UIManagers.Inventory.OpenAlertDialog("Insect bait active! :)");
+        Close();
+    }
+
+    public void Close()
+    {
+        gameObject.SetActive(false);
+    }
+}
