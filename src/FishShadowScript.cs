@@ -377,16 +377,6 @@ public class EscapeState : IFishState {
 }
 
 
-public interface IFishState{
-	void UpdateState ();
-	void ToPatrolState ();
-	void ToAproachState ();
-	void ToTauntState ();
-	void ToChopState ();
-	void ToEscapeState ();
-	void ToCaughtState ();
-}
-
 public class FishShadowScript : MonoBehaviour{
 
 	[HideInInspector]
