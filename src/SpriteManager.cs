@@ -48,6 +48,9 @@ public class SpriteManager : MonoBehaviour, IGameManager
         
         this.questResourceRewardAtlas.AddRange(Resources.LoadAll<Sprite>("Atlases/Quest/ResourceRewardAtlas"));
         
+        this._houseFloorTextures.AddRange(Resources.LoadAll<Texture>("Atlases/House/FloorTextures"));
+        this._houseWallTextures.AddRange(Resources.LoadAll<Texture>("Atlases/House/WallTextures"));
+        
         // Loading is synchronous, so Started is already set when Startup returns.
         this.status = ManagerStatus.Started;
     }

@@ -102,6 +102,9 @@ namespace UnityEngine
 
     public static class Physics
     {
+        public const int IgnoreRaycastLayer = 1 << 2;
+        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        public const int AllLayers = ~0;
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static IEnumerable<Collider> All(int layerMask = -1)
@@ -228,8 +231,8 @@ namespace UnityEngine
                 : (c.ClosestPoint(position) - position).magnitude <= radius).ToArray();
         }
 
-        public static bool CheckBox(Vector3 center, Vector3 halfExtents) { return CheckBox(center, halfExtents, Quaternion.identity, -1); }
-        public static bool CheckBox(Vector3 center, Vector3 halfExtents, Quaternion orientation) { return CheckBox(center, halfExtents, orientation, -1); }
+        public static bool CheckBox(Vector3 center, Vector3 halfExtents) { return CheckBox(center, halfExtents, Quaternion.identity, DefaultRaycastLayers); }
+        public static bool CheckBox(Vector3 center, Vector3 halfExtents, Quaternion orientation) { return CheckBox(center, halfExtents, orientation, DefaultRaycastLayers); }
         public static bool CheckBox(Vector3 center, Vector3 halfExtents, Quaternion orientation, int layerMask)
         {
             foreach (Collider c in All(layerMask))
@@ -247,8 +250,8 @@ namespace UnityEngine
             return false;
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, -1); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, -1); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();

@@ -14,6 +14,8 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         internal static bool endOfFrame;
+        /// <summary>While a scene is being built no Awake runs; the load wakes every object after.</summary>
+        internal static bool loading;
         /// <summary>Run after each frame by the host's loop: scene loads wait here.</summary>
         public static event Action FrameEnded;
 
@@ -49,7 +51,7 @@ namespace UnityEngine
 
         internal static void Awake(Component c)
         {
-            if (!(c is MonoBehaviour mb) || mb.awoken) return;
+            if (!(c is MonoBehaviour mb) || mb.awoken || loading) return;
             mb.awoken = true;
             Call(mb, "Awake");
             if (mb._enabled && mb.IsAlive() && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable");
@@ -64,6 +66,7 @@ namespace UnityEngine
 
         internal static void Activate(GameObject go)
         {
+            if (loading) return;
             foreach (GameObject g in Tree(go).ToList())
             {
                 if (!g.activeInHierarchy) continue;
@@ -78,6 +81,7 @@ namespace UnityEngine
 
         internal static void Deactivate(GameObject go)
         {
+            if (loading) return;
             foreach (GameObject g in Tree(go).ToList())
                 foreach (Component c in g.components.ToArray())
                     if (c is MonoBehaviour mb && mb.awoken)

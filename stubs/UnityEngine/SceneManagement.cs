@@ -39,7 +39,11 @@ namespace UnityEngine.SceneManagement
             pending = -1;
             PlayerLoop.Clear();
             active = new Scene { name = scenes[index].Key, buildIndex = index };
-            scenes[index].Value();
+            PlayerLoop.loading = true;
+            try { scenes[index].Value(); }
+            finally { PlayerLoop.loading = false; }
+            foreach (GameObject g in PlayerLoop.objects.ToArray())
+                if (g.transform.parent == null && g.activeSelf) PlayerLoop.Activate(g);
             if (pendingOperation != null) { pendingOperation.isDone = true; pendingOperation = null; }
         }
 

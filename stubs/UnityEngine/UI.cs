@@ -12,12 +12,18 @@ namespace UnityEngine.Events
 
     public class UnityEvent
     {
+        readonly List<UnityAction> persistent = new List<UnityAction>();
         readonly List<UnityAction> listeners = new List<UnityAction>();
+        /// <summary>A call wired in the scene, as the inspector does: RemoveAllListeners keeps it.</summary>
+        public void AddPersistentListener(UnityAction call) { persistent.Add(call); }
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public int listenerCount { get { return listeners.Count; } }
-        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
+        public void Invoke()
+        {
+            foreach (UnityAction call in persistent.ToArray()) call();
+            foreach (UnityAction call in listeners.ToArray()) call();
+        }
     }
 
     public class UnityEvent<T0>
