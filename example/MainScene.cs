@@ -31,9 +31,9 @@ namespace Example
 
             var ground = Obj("Ground", null, new Vector3(40, -0.5f, 30));
             Collider<BoxCollider>(ground, false).size = new Vector3(100, 1, 80);
-            var water = Obj("Water", null, new Vector3(40, 0, -6));
+            var water = Obj("Water", null, new Vector3(40, 0, -5.75f));
             water.tag = "Water";
-            Collider<BoxCollider>(water, false).size = new Vector3(100, 0.2f, 12);
+            Collider<BoxCollider>(water, false).size = new Vector3(100, 0.2f, 12.5f);
             Set(water.AddComponent<MoveUvsWater>(), "waterMaterial", new Material { name = "Water" });
 
             var character = Obj("Character", null, StartSpot);
@@ -78,7 +78,7 @@ namespace Example
             Collider<SphereCollider>(barrel, true).radius = 0.5f;
             var treePanels = Ui("TreePanels", null);
             treePanels.AddComponent<Canvas>().renderMode = RenderMode.WorldSpace;
-            Vector3[] treeSpots = { new Vector3(20, 0, 14), new Vector3(12, 0, 22), new Vector3(28, 0, 24), new Vector3(18, 0, 32), new Vector3(32, 0, 36) };
+            Vector3[] treeSpots = { new Vector3(20, 0, 14), new Vector3(8, 0, 24), new Vector3(34, 0, 26), new Vector3(14, 0, 34), new Vector3(30, 0, 38) };
             for (int i = 0; i < treeSpots.Length; i++)
             {
                 string name = "Tree" + (i + 1);
@@ -118,7 +118,7 @@ namespace Example
             // The meadow: insect spawn points, each with its waypoints.
             var insectPoints = Obj("InsectSpawnPoints", null);
             for (int i = 0; i < 6; i++)
-                SpawnPoint("InsectSpawn" + i, insectPoints.transform, new Vector3(38 + (i % 3) * 3, 0.5f, 10 + (i / 3) * 3), 0.8f);
+                SpawnPoint("InsectSpawn" + i, insectPoints.transform, new Vector3(28 + (i % 3) * 3, 0.5f, 9 + (i / 3) * 3), 0.8f);
             for (int i = 0; i < PrefabNames.Insects.Length; i++)
             {
                 var insect = Obj(PrefabNames.Insects[i], P);
@@ -153,7 +153,7 @@ namespace Example
 
             // Digging spots and what can be found in them.
             var itemPoints = Obj("ItemSpawnPoints", null);
-            for (int i = 0; i < 8; i++) Obj("ItemSpawn" + i, itemPoints.transform, new Vector3(50 + (i % 4) * 4, 0, 20 + (i / 4) * 6));
+            for (int i = 0; i < 8; i++) Obj("ItemSpawn" + i, itemPoints.transform, new Vector3(6 + (i % 4) * 2, 0, 8 + (i / 4) * 4));
             var diggingSpot = Obj("DiggingSpot", P);
             diggingSpot.tag = "DiggingSpot";
             diggingSpot.AddComponent<DiggingSpot>();
@@ -188,8 +188,8 @@ namespace Example
             shadow.AddComponent<MeshRenderer>();
             shadow.SetActive(false);
             var entry = Obj("HouseEntryPoint", house.transform, new Vector3(0, 0, -1.5f));
-            var outside = Obj("HouseOutsidePoint", null, new Vector3(40, 0, 42));
-            Door("HouseDoor", null, new Vector3(40, 1, 44), entry.transform, true);
+            var outside = Obj("HouseOutsidePoint", null, new Vector3(20, 0, 24));
+            Door("HouseDoor", null, new Vector3(20, 1, 22), entry.transform, true);
             Door("HouseExitDoor", hall.transform, new Vector3(0, 2.05f, -0.5f), outside.transform, false);
             for (int id = 1000; id <= 1026; id++) Furniture(id, P);
 
