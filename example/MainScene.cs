@@ -38,6 +38,7 @@ namespace Example
 
             var character = Obj("Character", null, StartSpot);
             character.tag = "Character";
+            character.layer = 2;
             Animator animator = character.AddComponent<Animator>();
             Rigidbody body = character.AddComponent<Rigidbody>();
             body.useGravity = false;

@@ -54,7 +54,7 @@ namespace Example
             bool quit = false;
             Application.quitting += () => quit = true;
             SceneManager.LoadSceneNow(Array.IndexOf(SceneNames, scene));
-            PlayerLoop.Run(1f);
+            PlayerLoop.Run(1.5f);
             string line;
             while (!quit && (line = Console.ReadLine()) != null)
             {

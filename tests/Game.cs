@@ -34,8 +34,10 @@ public static class Game
 		MessengerInternal.eventTable.Clear();
 		Errors.Clear();
 		UnityEngine.Random.InitState(seed);
+		Time.time = 0;
+		Time.frameCount = 0;
 		SceneManager.LoadSceneNow(0);
-		PlayerLoop.Run(1f);
+		PlayerLoop.Run(1.5f);
 		return save;
 	}
 
@@ -46,4 +48,57 @@ public static class Game
 	public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
 	public static bool Shown(string name) { return Find(name).activeInHierarchy; }
+
+	public static T[] All<T>() { return PlayerLoop.objects.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray(); }
+
+	public static Transform Character { get { return Find("Character").transform; } }
+
+	public static string Texts(string key) { return Managers.Language.Texts[key]; }
+
+	/// <summary>The head messages now shown above the character.</summary>
+	public static string[] Messages() { return Find("FeedbackCanvas").GetComponentsInChildren<Text>().Select(t => t.text).ToArray(); }
+
+	/// <summary>Picks a tool from the main menu as a player does.</summary>
+	public static void Equip(string toolButton)
+	{
+		Do("click MenuButton");
+		Do("click " + toolButton);
+		Do("click MenuCloseButton");
+	}
+
+	public static string Touch(Vector3 world)
+	{
+		Vector3 s = Camera.main.WorldToScreenPoint(world);
+		return Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", s.x, s.y));
+	}
+
+	/// <summary>Walks the character to a ground point: holds a finger in its direction, at walking distance from the centre.</summary>
+	public static void WalkTo(Vector3 target)
+	{
+		Vector3 from = Character.position;
+		Vector3 direction = new Vector3(target.x - from.x, 0, target.z - from.z);
+		float distance = direction.magnitude;
+		var centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
+		for (float k = 1; k < 20; k += 0.25f)
+		{
+			Vector3 s = Camera.main.WorldToScreenPoint(from + direction.normalized * k);
+			float fromCentre = ((Vector2)s - centre).magnitude;
+			if (fromCentre > 150 && fromCentre < 280)
+			{
+				Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "hold {0} {1} {2}", s.x, s.y, distance / 1.5f));
+				return;
+			}
+		}
+	}
+
+	/// <summary>Runs frames until the condition holds, at most that long; true if it did.</summary>
+	public static bool WaitUntil(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds; t += Time.deltaTime)
+		{
+			if (condition()) return true;
+			PlayerLoop.Frame();
+		}
+		return condition();
+	}
 }
