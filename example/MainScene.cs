@@ -514,7 +514,9 @@ namespace Example
             var rewardLayout = managersObject.GetComponent<RewardLayoutMediator>();
             Set(rewardLayout, "UICanvas", mainCanvas);
             Set(rewardLayout, "RewardsCanvas", rewardsCanvas);
-            Set(rewardLayout, "RewardShowBackGround", Ui("RewardShowBackground", rewardsCanvas.transform).transform);
+            var rewardFrames = Ui("RewardFramesCanvas", null);
+            rewardFrames.AddComponent<Canvas>();
+            Set(rewardLayout, "RewardShowBackGround", Ui("RewardShowBackground", rewardFrames.transform).transform);
             GameObject frame = Ui("RewardFrame", P);
             frame.AddComponent<CanvasGroup>();
             frame.AddComponent<LayoutElement>();

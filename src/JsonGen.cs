@@ -313,6 +313,25 @@ public class JsonGen : MonoBehaviour
         offer = new GameItemOffer(3000, "Treassure Map", "GAME_ITEM_OFFER", "NO_OFFER", 0, true, 5001, 15);
         Offers.Add(offer);
 
+        offer = new GameItemOffer(3003, "Insect Bait", "GAME_ITEM_OFFER", "NO_OFFER", 0, false, 5006, 5);
+        Offers.Add(offer);
+
+        offer = new GameItemOffer(3004, "Fish Bait", "GAME_ITEM_OFFER", "NO_OFFER", 0, false, 5007, 5);
+        Offers.Add(offer);
+
+        // House offers for floors and wallpapers, paired with their items as OfferId says.
+        offer = new GameItemOffer(4002, "Wooden Floor", "GAME_ITEM_OFFER", "HOUSE_OFFER", 250, false, 6000, 80);
+        Offers.Add(offer);
+
+        offer = new GameItemOffer(4003, "Plain Wallpaper", "GAME_ITEM_OFFER", "HOUSE_OFFER", 250, false, 7000, 80);
+        Offers.Add(offer);
+
+        offer = new GameItemOffer(4004, "Stone Floor", "GAME_ITEM_OFFER", "HOUSE_OFFER", 400, false, 6001, 130);
+        Offers.Add(offer);
+
+        offer = new GameItemOffer(4005, "Striped Wallpaper", "GAME_ITEM_OFFER", "HOUSE_OFFER", 400, false, 7001, 130);
+        Offers.Add(offer);
+
         jsonData = JsonMapper.ToJson(Offers);
         Debug.Log(jsonData);
         // Overwrites GameItemOfferData.json in the Assets folder.
@@ -585,8 +604,13 @@ public class JsonGen : MonoBehaviour
         item = new GameItem(5005, "Magical Lucky Chest", "PREMIUM_CHEST_ITEM", "BASIC_RARITY");
         Items.Add(item);
 
-        // The 5000 range skips ids (no 5006, 5007 or 5009), so do not assume these ids are
-        // contiguous.
+        item = new GameItem(5006, "Insect Bait", "INSECT_BAIT_ITEM", "BASIC_RARITY");
+        Items.Add(item);
+
+        item = new GameItem(5007, "Fish Bait", "FISH_BAIT_ITEM", "BASIC_RARITY");
+        Items.Add(item);
+
+        // The 5000 range skips ids (no 5009), so do not assume these ids are contiguous.
         item = new GameItem(5008, "Rare Skull", "STANDARD_ITEM", "BASIC_RARITY");
         Items.Add(item);
 
@@ -606,6 +630,19 @@ public class JsonGen : MonoBehaviour
         Items.Add(item);
 
         item = new GameItem(5015, "Golden Seashell", "STANDARD_ITEM", "BASIC_RARITY");
+        Items.Add(item);
+
+        // Floors and wallpapers: 6000 and 7000 are the ones a new house has.
+        item = new GameItem(6000, "Wooden Floor", "FLOOR_CARPET_ITEM", "BASIC_RARITY");
+        Items.Add(item);
+
+        item = new GameItem(6001, "Stone Floor", "FLOOR_CARPET_ITEM", "BASIC_RARITY");
+        Items.Add(item);
+
+        item = new GameItem(7000, "Plain Wallpaper", "WALLPAPER_ITEM", "BASIC_RARITY");
+        Items.Add(item);
+
+        item = new GameItem(7001, "Striped Wallpaper", "WALLPAPER_ITEM", "BASIC_RARITY");
         Items.Add(item);
 
         jsonData = JsonMapper.ToJson(Items);

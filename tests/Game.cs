@@ -43,7 +43,11 @@ public static class Game
 
 	public static string Do(string command) { return Program.Command(command); }
 
-	public static GameObject Find(string name) { return PlayerLoop.objects.FirstOrDefault(g => g.name == name); }
+	/// <summary>The object of that name, an active one first (prefabs wait inactive under their holder).</summary>
+	public static GameObject Find(string name)
+	{
+		return PlayerLoop.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? PlayerLoop.objects.FirstOrDefault(g => g.name == name);
+	}
 
 	public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
