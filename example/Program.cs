@@ -75,8 +75,9 @@ namespace Example
             switch (words[0])
             {
                 case "click":
-                    Button button = Buttons().FirstOrDefault(b => b.name == string.Join(" ", words.Skip(1)));
-                    if (button == null) return "no active button " + string.Join(" ", words.Skip(1));
+                    int nth = words.Length > 2 ? int.Parse(words[2], ci) : 1;
+                    Button button = Buttons().Where(b => b.name == words[1]).Skip(nth - 1).FirstOrDefault();
+                    if (button == null) return "no active button " + words[1];
                     button.onClick.Invoke();
                     PlayerLoop.Frame();
                     return "clicked " + button.name;

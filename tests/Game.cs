@@ -33,6 +33,9 @@ public static class Game
 		Program.Setup(save);
 		MessengerInternal.eventTable.Clear();
 		Errors.Clear();
+		AppodealAds.Unity.Api.Appodeal.SetLoaded(~0, false);
+		AppodealAds.Unity.Api.Appodeal.shown.Clear();
+		UnityEngine.Analytics.Analytics.events.Clear();
 		UnityEngine.Random.InitState(seed);
 		Time.time = 0;
 		Time.frameCount = 0;
