@@ -70,6 +70,14 @@ public class HouseManager : MonoBehaviour, IGameManager {
         _houseModifier.ScaleHouse();
     }
 
+    /// <summary>
+    /// Puts the saved floor and wall textures on the house, without touching the inventory.
+    /// </summary>
+    public void ApplySavedTextures() {
+        _houseModifier.ApplyFloorTexture(Managers.Player.GetHouseFloorTextureId());
+        _houseModifier.ApplyWallsTexture(Managers.Player.GetHouseWallsTextureId());
+    }
+
     public void ApplyFloorTexture(int floorTextureid) {
         // The old texture goes back to the inventory before the new one is applied.
         Managers.Inventory.AddItem(Managers.Player.GetHouseFloorTextureId());
@@ -80,6 +88,6 @@ public class HouseManager : MonoBehaviour, IGameManager {
     public void ApplyWallTexture(int wallsTextureId) {
         Managers.Inventory.AddItem(Managers.Player.GetHouseWallsTextureId());
         _houseModifier.ApplyWallsTexture(wallsTextureId);
-        Managers.Player.SetHouseFloorTExtureId(wallsTextureId);
+        Managers.Player.SetHouseWallsTExtureId(wallsTextureId);
     }
 }

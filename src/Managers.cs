@@ -148,6 +148,7 @@ public class Managers : MonoBehaviour {
 		// read inventory, resources and language.
 		uIManagers.Startup();
 		House.ScaleHouse();
+		House.ApplySavedTextures();
 		// Short date pattern formatted with the device's current culture, so the stored text
 		// varies by locale.
 		PlayerPrefs.SetString("LAST_SESSION_DATE", System.DateTime.Now.ToString("d"));

@@ -98,7 +98,8 @@ namespace UnityEngine
         {
             get
             {
-                double qx = x, qy = y, qz = z, qw = w;
+                double n = Math.Sqrt((double)x * x + (double)y * y + (double)z * z + (double)w * w);
+                double qx = x / n, qy = y / n, qz = z / n, qw = w / n;
                 double sx = Math.Max(-1.0, Math.Min(1.0, 2.0 * (qw * qx - qy * qz)));
                 double ex = Math.Asin(sx), ey, ez;
                 if (Math.Abs(sx) < 0.9999)
