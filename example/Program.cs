@@ -14,7 +14,7 @@ namespace Example
     public static class Program
     {
         public static readonly string[] SceneNames =
-            { "Loading", "MainScene", "JsonGen", "TestingScript" };
+            { "Loading", "MainScene", "JsonGen", "TestingScript", "ShopManagers", "ThirdManagers", "FourthManager", "FithManager" };
 
         /// <summary>Sets the folders and registers the scenes; call once before loading one.</summary>
         public static void Setup(string saveFolder, string dataFolder = null)
@@ -29,6 +29,10 @@ namespace Example
             SceneManager.Register("MainScene", MainScene.Create);
             SceneManager.Register("JsonGen", Scenes.JsonGeneration);
             SceneManager.Register("TestingScript", Scenes.Testing);
+            SceneManager.Register("ShopManagers", Scenes.ShopManagers);
+            SceneManager.Register("ThirdManagers", Scenes.ThirdManagers);
+            SceneManager.Register("FourthManager", Scenes.FourthManager);
+            SceneManager.Register("FithManager", Scenes.FithManager);
         }
 
         /// <summary>The project's Assets folder, found above the running program.</summary>

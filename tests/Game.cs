@@ -10,11 +10,13 @@ using UnityEngine.UI;
 public static class Game
 {
 	public static readonly List<string> Errors = new List<string>();
+	public static readonly List<string> Logs = new List<string>();
 
 	static Game()
 	{
 		Application.logMessageReceived += (message, trace, type) =>
 		{
+			Logs.Add(message);
 			if (type == LogType.Exception || type == LogType.Error) Errors.Add(message);
 		};
 	}
@@ -27,10 +29,11 @@ public static class Game
 	}
 
 	/// <summary>Loads scene 0 as the game's start does and runs a second of frames.</summary>
-	public static string Launch(string save = null, int seed = 1)
+	public static string Launch(string save = null, int seed = 1, string scene = "Loading", string data = null)
 	{
 		save = save ?? NewSave();
-		Program.Setup(save);
+		Program.Setup(save, data);
+		Logs.Clear();
 		MessengerInternal.eventTable.Clear();
 		Errors.Clear();
 		AppodealAds.Unity.Api.Appodeal.SetLoaded(~0, false);
@@ -39,7 +42,7 @@ public static class Game
 		UnityEngine.Random.InitState(seed);
 		Time.time = 0;
 		Time.frameCount = 0;
-		SceneManager.LoadSceneNow(0);
+		SceneManager.LoadSceneNow(System.Array.IndexOf(Program.SceneNames, scene));
 		PlayerLoop.Run(1.5f);
 		return save;
 	}

@@ -100,12 +100,13 @@ public class OutdoorTests
 	[Fact]
 	public void TappingATreeDropsABarrelThatTheCharacterPicksUp()
 	{
-		Game.Launch(seed: 3);
+		Game.Launch();
 		Game.Do("hold 640 560 2.1");
 		Assert.True(Game.Find("Tree1").transform.GetChild(0).GetComponent<CapsuleCollider>().enabled);
 		Assert.Single(Game.All<MeshRenderer>(), r => r.name.StartsWith("Halo"));
 		int before = Managers.Inventory.GetAllItems().Count;
 
+		UnityEngine.Random.InitState(1);
 		Game.Touch(Game.Find("Tree1").transform.position + Vector3.up * 1.5f);
 		GameObject barrel = Game.Find("Barrel(Clone)");
 		Assert.NotNull(barrel);
@@ -126,6 +127,18 @@ public class OutdoorTests
 		Assert.True(Game.Shown("Tree1Panel"));
 		Assert.Equal(Game.Texts(TextKeys.AVAILABLE), Game.Text("Tree1WoodCounter"));
 		Assert.StartsWith("11h 59m", Game.Text("Tree1RewardCounter"));
+	}
+
+	[Fact]
+	public void ATreeDropsNothingThreeTimesInTen()
+	{
+		Game.Launch();
+		Game.Do("hold 640 560 2.1");
+		UnityEngine.Random.InitState(0);
+		Game.Touch(Game.Find("Tree1").transform.position + Vector3.up * 1.5f);
+		Assert.Contains(Game.Texts(TextKeys.NO_DROP), Game.Messages());
+		Assert.Null(Game.Find("Barrel(Clone)"));
+		Assert.False(Managers.Trees.GetTree("Tree1").IsRewardAvailable);
 	}
 
 	[Fact]

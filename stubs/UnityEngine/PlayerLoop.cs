@@ -117,11 +117,11 @@ namespace UnityEngine
 
         static void DestroyComponent(Component c)
         {
-            if (c is MonoBehaviour mb && mb.awoken)
+            if (c is MonoBehaviour mb)
             {
                 mb.StopAllCoroutines();
                 mb.invokes.Clear();
-                if (mb._enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnDisable");
+                if (mb.awoken && mb._enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnDisable");
                 Call(mb, "OnDestroy");
             }
             c.destroyed = true;

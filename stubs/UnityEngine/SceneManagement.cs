@@ -17,7 +17,9 @@ namespace UnityEngine.SceneManagement
     {
         static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         static Scene active;
-        static int pending = -1;
+        static int pending = -1, framesToWait;
+        /// <summary>How many frames an asynchronous load takes before its scene replaces this one.</summary>
+        public static int asyncLoadFrames = 10;
         static AsyncOperation pendingOperation;
 
         /// <summary>The host lists the scenes in build order, each with the code that builds it.</summary>
@@ -37,6 +39,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadSceneNow(int index)
         {
             pending = -1;
+            framesToWait = 0;
             PlayerLoop.Clear();
             active = new Scene { name = scenes[index].Key, buildIndex = index };
             PlayerLoop.loading = true;
@@ -47,20 +50,17 @@ namespace UnityEngine.SceneManagement
             if (pendingOperation != null) { pendingOperation.isDone = true; pendingOperation = null; }
         }
 
-        public static void LoadScene(int sceneBuildIndex) { pending = sceneBuildIndex; }
-        public static void LoadScene(string sceneName) { pending = IndexOf(sceneName); }
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            pending = IndexOf(sceneName);
-            return pendingOperation = new AsyncOperation();
-        }
+        public static void LoadScene(int sceneBuildIndex) { pending = sceneBuildIndex; framesToWait = 0; }
+        public static void LoadScene(string sceneName) { LoadScene(IndexOf(sceneName)); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(IndexOf(sceneName)); }
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
             pending = sceneBuildIndex;
+            framesToWait = asyncLoadFrames;
             return pendingOperation = new AsyncOperation();
         }
 
-        static void OnFrameEnded() { if (pending >= 0) LoadSceneNow(pending); }
+        static void OnFrameEnded() { if (pending >= 0 && framesToWait-- <= 0) LoadSceneNow(pending); }
     }
 }
 
