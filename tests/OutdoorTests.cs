@@ -170,6 +170,32 @@ public class OutdoorTests
 	}
 
 	[Fact]
+	public void ReelingInWithoutABiteOrTooLateCatchesNothing()
+	{
+		Game.Launch(seed: 5);
+		Game.Do("hold 640 20 2");
+		Game.Do("hold 640 160 0.6");
+		Game.Equip("FishingRodButton");
+		Transform bait = Game.Find("Bait").transform;
+		Game.Do("click ActionButton");
+		Assert.True(Game.WaitUntil(() => bait.GetComponent<SphereCollider>().enabled, 3));
+		Game.Do("click ActionButton");
+		Assert.True(Game.WaitUntil(() => !Managers.Character.IsDoingAction(), 6));
+		Assert.Equal(Game.Find("BaitSpot").transform, bait.parent);
+		Assert.Equal(new[] { 5005, 5005 }, Items());
+
+		Game.Do("click ActionButton");
+		Assert.True(Game.WaitUntil(() => Game.All<FishShadowScript>().Any(f => f.currentState == f.chopState), 60));
+		FishShadowScript biter = Game.All<FishShadowScript>().First(f => f.currentState == f.chopState);
+		Game.Do("wait 1.8");
+		Assert.Same(biter.escapeState, biter.currentState);
+		Assert.False(biter.isFishable);
+		Game.Do("click ActionButton");
+		Assert.True(Game.WaitUntil(() => !Managers.Character.IsDoingAction(), 6));
+		Assert.Equal(new[] { 5005, 5005 }, Items());
+	}
+
+	[Fact]
 	public void TheNetCatchesTheInsectAheadAndASwingAtNothingStillCostsEnergy()
 	{
 		Game.Launch();

@@ -42,9 +42,9 @@ namespace UnityEngine
         {
             get
             {
-                string lang = Environment.GetEnvironmentVariable("LANGUAGE");
-                if (string.IsNullOrEmpty(lang)) lang = Environment.GetEnvironmentVariable("LANG") ?? "";
-                return lang.StartsWith("es") ? SystemLanguage.Spanish : SystemLanguage.English;
+                foreach (string variable in new[] { "LANG", "LANGUAGE" })
+                    if ((Environment.GetEnvironmentVariable(variable) ?? "").StartsWith("es")) return SystemLanguage.Spanish;
+                return SystemLanguage.English;
             }
         }
         public static void Quit() { quitting?.Invoke(); }
