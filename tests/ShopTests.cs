@@ -79,6 +79,12 @@ public class ShopTests
 		Game.Do("click ConfirmBuyButton");
 		Assert.Equal(Game.Texts(TextKeys.NO_COINS_RESOURCE), Game.Text("ShopAlertText"));
 		Assert.DoesNotContain(second.GameItemAssociatedId, Items());
+
+		PlayerPrefs.SetString("LAST_SESSION_DATE", "01/01/2000");
+		Game.Launch(save, 2);
+		int[] drawn = Managers.Shop.DailyOffers.Values.Select(o => o.Id).ToArray();
+		Assert.NotEqual(new[] { first.Id, second.Id }, drawn);
+		Assert.Equal("[" + string.Join(",", drawn) + "]", File.ReadAllText(save + "/ShopStateData.json"));
 	}
 
 	[Fact]
