@@ -137,7 +137,16 @@ public class HouseTests
 	{
 		string save = Game.Launch();
 		EnterHouse();
-		Place(7001);
+		Game.Do("click ShopButton");
+		Game.Do("click HouseOffersButton");
+		Game.Do("click HouseOfferBuyButton 4");
+		Game.Do("click ConfirmBuyButton");
+		Game.Do("click ShopCloseButton");
+		Assert.Equal(624 - 400, Managers.Resources.GetResource("COIN_RESOURCE"));
+		Game.Do("click MenuButton");
+		Game.Do("click MenuInventoryTab");
+		Game.Do("click InventorySlot2");
+		Game.Do("click FurniturePlaceButton");
 		Assert.Equal("Wall01", Game.Find("WallRight").GetComponent<Renderer>().material.mainTexture.name);
 		Assert.Equal(new[] { 5005, 5005, 7000 }, Items());
 		Game.Do("click MenuButton");
