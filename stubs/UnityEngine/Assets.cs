@@ -18,20 +18,16 @@ namespace UnityEngine
             Application.Report(message, type);
         }
         public static void Log(object message) { Write(message?.ToString() ?? "Null", LogType.Log); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogWarning(object message) { Write(message?.ToString() ?? "Null", LogType.Warning); }
         public static void LogError(object message) { Write(message?.ToString() ?? "Null", LogType.Error); }
         public static void LogException(Exception exception) { Write(exception.ToString(), LogType.Exception); }
     }
 
     public enum SystemLanguage { English, Spanish, Unknown }
-    public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
     public static class Application
     {
         public static string dataPath { get; set; } = "Assets";
         public static string persistentDataPath { get; set; } = ".";
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         /// <summary>Every address OpenURL was asked to open (no browser here).</summary>
         public static readonly List<string> openedURLs = new List<string>();
         public static event Action<string, string, LogType> logMessageReceived;
@@ -138,7 +134,6 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public static class Input
@@ -150,7 +145,7 @@ namespace UnityEngine
         public static void SetTouch(int fingerId, Vector2 position)
         {
             int i = fingers.FindIndex(t => t.fingerId == fingerId);
-            if (i < 0) { fingers.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began, tapCount = 1 }); return; }
+            if (i < 0) { fingers.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began }); return; }
             Touch t = fingers[i];
             t.deltaPosition = position - t.position;
             if (t.phase != TouchPhase.Began) t.phase = t.deltaPosition.sqrMagnitude > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
@@ -180,21 +175,12 @@ namespace UnityEngine
 
         public static int touchCount { get { return fingers.Count; } }
         public static Touch[] touches { get { return fingers.ToArray(); } }
-        public static Touch GetTouch(int index) { return fingers[index]; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static Vector3 mousePosition { get { return fingers.Count > 0 ? (Vector3)fingers[0].position : Vector3.zero; } }
     }
 
-    public class Texture : Object
-    {
-        public int width = 1, height = 1;
-    }
+    public class Texture : Object { }
     public class Texture2D : Texture { }
-    public class Sprite : Object
-    {
-        public Texture2D texture = new Texture2D();
-        public Rect rect { get { return new Rect(0, 0, texture.width, texture.height); } }
-    }
+    public class Sprite : Object { }
     public class TextAsset : Object
     {
         readonly string _text;
@@ -204,13 +190,12 @@ namespace UnityEngine
         public override string ToString() { return _text; }
     }
 
-    public class Shader : Object { }
     public class Material : Object
     {
         public Color color = Color.white;
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
-        public Vector2 mainTextureScale = Vector2.one;
+        public Vector2 mainTextureScale = new Vector2(1, 1);
         public Material() { }
         public Material(Material source)
         {
@@ -218,8 +203,6 @@ namespace UnityEngine
             mainTextureOffset = source.mainTextureOffset; mainTextureScale = source.mainTextureScale;
         }
         public void SetTextureOffset(string propertyName, Vector2 offset) { mainTextureOffset = offset; }
-        public Vector2 GetTextureOffset(string propertyName) { return mainTextureOffset; }
-        public void SetColor(string propertyName, Color c) { color = c; }
     }
 
     public class Renderer : Component
@@ -243,28 +226,22 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        public float length;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
-            return new AudioClip { name = name, length = frequency > 0 ? (float)lengthSamples / frequency : 0f };
+            return new AudioClip { name = name };
         }
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake;
         /// <summary>Every clip this source was asked to play, in order (no sound is made).</summary>
         [NonSerialized] public List<AudioClip> played = new List<AudioClip>();
         public bool isPlaying { get; private set; }
         public void Play() { if (clip != null) { played.Add(clip); isPlaying = true; } }
         public void PlayOneShot(AudioClip c) { if (c != null) played.Add(c); }
-        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
     }
 
     public class Animator : Behaviour
@@ -278,11 +255,8 @@ namespace UnityEngine
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetTrigger(string name) { parameters[name] = true; }
         public void ResetTrigger(string name) { parameters[name] = false; }
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
         public void Play(string stateName) { playing = stateName; }
-        public void Play(string stateName, int layer) { playing = stateName; }
     }
 
     public class Animation : Behaviour
@@ -295,7 +269,5 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation = true;
     }
 }

@@ -11,8 +11,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get; internal set; }
     }
 
-    public enum LoadSceneMode { Single, Additive }
-
     public static class SceneManager
     {
         static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
@@ -51,7 +49,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static void LoadScene(int sceneBuildIndex) { pending = sceneBuildIndex; framesToWait = 0; }
-        public static void LoadScene(string sceneName) { LoadScene(IndexOf(sceneName)); }
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(IndexOf(sceneName)); }
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
@@ -73,7 +70,6 @@ namespace UnityEngine.Analytics
         /// <summary>Every event sent, in order, with its parameters.</summary>
         public static readonly List<KeyValuePair<string, IDictionary<string, object>>> events = new List<KeyValuePair<string, IDictionary<string, object>>>();
 
-        public static AnalyticsResult CustomEvent(string customEventName) { return CustomEvent(customEventName, new Dictionary<string, object>()); }
         public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
             events.Add(new KeyValuePair<string, IDictionary<string, object>>(customEventName, eventData));

@@ -18,7 +18,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
         public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
         public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
-        public Vector3 localEulerAngles { get { return _localRotation.eulerAngles; } set { _localRotation = Quaternion.Euler(value); } }
 
         public Vector3 position
         {
@@ -44,17 +43,10 @@ namespace UnityEngine
             Vector3 local = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public Transform parent { get { return _parent; } set { SetParent(value, true); } }
-        public Transform root { get { Transform t = this; while (!(t._parent is null)) t = t._parent; return t; } }
         public int childCount { get { return _children.Count; } }
         public Transform GetChild(int index) { return _children[index]; }
-        public int GetSiblingIndex() { return _parent is null ? 0 : _parent._children.IndexOf(this); }
-        public void SetAsLastSibling() { if (!(_parent is null)) { _parent._children.Remove(this); _parent._children.Add(this); } }
-        public void SetAsFirstSibling() { if (!(_parent is null)) { _parent._children.Remove(this); _parent._children.Insert(0, this); } }
-        public void SetSiblingIndex(int index) { if (!(_parent is null)) { _parent._children.Remove(this); _parent._children.Insert(Mathf.Clamp(index, 0, _parent._children.Count), this); } }
         public IEnumerator GetEnumerator() { return new List<Transform>(_children).GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -81,7 +73,6 @@ namespace UnityEngine
         }
 
         public void DetachChildren() { foreach (Transform child in _children.ToArray()) child.SetParent(null, true); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; !(t is null); t = t._parent) if (t == p) return true; return false; }
 
         public Transform Find(string n)
         {
@@ -112,7 +103,6 @@ namespace UnityEngine
             else rotation = q * rotation;
         }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
         public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
         public void Rotate(Vector3 axis, float angle, Space relativeTo)
         {
@@ -125,15 +115,11 @@ namespace UnityEngine
             position = point + q * (position - point);
             rotation = q * rotation;
         }
-        public void Translate(Vector3 translation) { position += rotation * translation; }
-        public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.Self ? rotation * translation : translation; }
     }
 
     public class RectTransform : Transform
     {
         internal Rect rect_ = new Rect(0, 0, 100, 100);
         public Rect rect { get { return rect_; } set { rect_ = value; } }
-        public Vector2 sizeDelta { get { return rect_.size; } set { rect_ = new Rect(rect_.x, rect_.y, value.x, value.y); } }
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = value; } }
     }
 }

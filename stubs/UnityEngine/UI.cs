@@ -8,7 +8,6 @@ using UnityEngine.EventSystems;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     public class UnityEvent
     {
@@ -17,22 +16,12 @@ namespace UnityEngine.Events
         /// <summary>A call wired in the scene, as the inspector does: RemoveAllListeners keeps it.</summary>
         public void AddPersistentListener(UnityAction call) { persistent.Add(call); }
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke()
         {
             foreach (UnityAction call in persistent.ToArray()) call();
             foreach (UnityAction call in listeners.ToArray()) call();
         }
-    }
-
-    public class UnityEvent<T0>
-    {
-        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke(T0 arg) { foreach (UnityAction<T0> call in listeners.ToArray()) call(arg); }
     }
 }
 
@@ -62,7 +51,6 @@ namespace UnityEngine.EventSystems
         static readonly EventSystem shared = new EventSystem();
         public static EventSystem current { get { return shared; } }
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { }
-        public bool IsPointerOverGameObject() { return false; }
         public bool IsPointerOverGameObject(int pointerId) { return false; }
     }
 }
@@ -81,19 +69,11 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : MaskableGraphic
     {
         public Sprite sprite;
-        public Sprite overrideSprite;
-        public float fillAmount = 1f;
-    }
-
-    public class RawImage : MaskableGraphic
-    {
-        public Texture texture;
     }
 
     public class Selectable : UIBehaviour
@@ -114,20 +94,14 @@ namespace UnityEngine.UI
     {
         public float minValue = 0f;
         public float maxValue = 1f;
-        public bool wholeNumbers;
         float _value;
-        public float value { get { return _value; } set { _value = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue); } }
+        public float value { get { return _value; } set { _value = Mathf.Clamp(value, minValue, maxValue); } }
     }
 
     public class LayoutElement : UIBehaviour
     {
         public bool ignoreLayout;
-        public float preferredWidth = -1, preferredHeight = -1;
     }
-
-    public class HorizontalLayoutGroup : UIBehaviour { }
-    public class VerticalLayoutGroup : UIBehaviour { }
-    public class GridLayoutGroup : UIBehaviour { }
 }
 
 namespace UnityEngine
@@ -137,14 +111,10 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         public RenderMode renderMode;
-        public int sortingOrder;
-        public Camera worldCamera;
     }
 
     public class CanvasGroup : Component
     {
         public float alpha = 1f;
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
     }
 }
