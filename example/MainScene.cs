@@ -311,7 +311,7 @@ namespace Example
 
             // The item dialogs of InventoryUIManager.
             var inventoryUi = uiObject.GetComponent<InventoryUIManager>();
-            GameObject blueprint = Dialog("BlueprintDialog", C);
+            GameObject blueprint = Ui("BlueprintDialog", C, false);
             var blueprintScript = blueprint.AddComponent<BlueprintDialog>();
             Set(blueprintScript, "ItemName", Text("BlueprintItemName", blueprint.transform));
             Set(blueprintScript, "ItemImage", Image("BlueprintItemImage", blueprint.transform));
@@ -319,35 +319,35 @@ namespace Example
             Set(blueprintScript, "confirmationButton", Button("BlueprintConfirmButton", blueprint.transform, null, "Build"));
             CloseButton(blueprint, blueprintScript.Close);
             Set(inventoryUi, "BlueprintActionDialog", blueprint);
-            GameObject chest = Dialog("ChestDialog", C);
+            GameObject chest = Ui("ChestDialog", C, false);
             var chestScript = chest.AddComponent<ChestDialog>();
             labels["ChestDialogText"] = Text("ChestDialogText", chest.transform, "Claim your rewards!");
             Button("OpenChestButton", chest.transform, chestScript.OpenChest, "Open");
             CloseButton(chest, chestScript.Close);
             Set(inventoryUi, "ChestActionDialog", chest);
-            GameObject premium = Dialog("PremiumChestDialog", C);
+            GameObject premium = Ui("PremiumChestDialog", C, false);
             var premiumScript = premium.AddComponent<PremiumChestDialog>();
             labels["PremiumChestDialogText"] = Text("PremiumChestDialogText", premium.transform, "Claim your rewards!");
             labels["OpenPremiumChestText"] = Label(Button("OpenPremiumChestButton", premium.transform, premiumScript.OpenChest, "Open"));
             CloseButton(premium, premiumScript.Close);
             Set(inventoryUi, "PremiumChesActionDialog", premium);
-            GameObject map = Dialog("MapDialog", C);
+            GameObject map = Ui("MapDialog", C, false);
             var mapScript = map.AddComponent<MapDialog>();
             labels["MapDialogText"] = Text("MapDialogText", map.transform, "The treasure hunt!");
             Button("UseMapButton", map.transform, mapScript.UseTheMap, "Use");
             CloseButton(map, mapScript.Close);
             Set(inventoryUi, "MapActionDialog", map);
-            GameObject insectBait = Dialog("InsectBaitDialog", C);
+            GameObject insectBait = Ui("InsectBaitDialog", C, false);
             var insectBaitScript = insectBait.AddComponent<InsectBaitDialog>();
             Button("UseInsectBaitButton", insectBait.transform, insectBaitScript.UseBait, "Use");
             CloseButton(insectBait, insectBaitScript.Close);
             Set(inventoryUi, "InsectBaitDialog", insectBait);
-            GameObject fishBait = Dialog("FishBaitDialog", C);
+            GameObject fishBait = Ui("FishBaitDialog", C, false);
             var fishBaitScript = fishBait.AddComponent<FishBaitDialog>();
             Button("UseFishBaitButton", fishBait.transform, fishBaitScript.UseBait, "Use");
             CloseButton(fishBait, fishBaitScript.Close);
             Set(inventoryUi, "FishBaitDialog", fishBait);
-            GameObject conversion = Dialog("ConversionDialog", C);
+            GameObject conversion = Ui("ConversionDialog", C, false);
             var conversionScript = conversion.AddComponent<ConversionDialog>();
             Set(conversionScript, "ItemName", Text("ConversionItemName", conversion.transform));
             Set(conversionScript, "ItemImage", Image("ConversionItemImage", conversion.transform));
@@ -356,7 +356,7 @@ namespace Example
             Set(conversionScript, "ConfirmationButton", refine);
             CloseButton(conversion, conversionScript.Close);
             Set(inventoryUi, "ConversionDialog", conversion);
-            GameObject drop = Dialog("DropDialog", C);
+            GameObject drop = Ui("DropDialog", C, false);
             var dropScript = drop.AddComponent<DropDialog>();
             labels["DropDialogText"] = Text("DropDialogText", drop.transform, "Are you sure you want to drop this?");
             Button dropConfirm = Button("DropConfirmButton", drop.transform, dropScript.Close, "Drop");
@@ -450,7 +450,7 @@ namespace Example
             Set(shopLayout, "SellingPanel", selling);
 
             var shopUi = uiObject.GetComponent<ShopUIManager>();
-            GameObject buy = Dialog("BuyConfirmationDialog", C);
+            GameObject buy = Ui("BuyConfirmationDialog", C, false);
             var buyScript = buy.AddComponent<BuyConfirmationDialog>();
             Set(buyScript, "ConfirmBuyText", Text("ConfirmBuyText", buy.transform));
             Set(buyScript, "ConfirmBuyObjectImage", Image("ConfirmBuyImage", buy.transform));
@@ -459,7 +459,7 @@ namespace Example
             Set(buyScript, "ConfirmBuyButton", confirmBuy);
             CloseButton(buy, buyScript.Close);
             Set(shopUi, "BuyConfirmationDialog", buyScript);
-            GameObject sell = Dialog("SellConfirmationDialog", C);
+            GameObject sell = Ui("SellConfirmationDialog", C, false);
             var sellDialog = sell.AddComponent<SellConfirmationDialog>();
             Set(sellDialog, "sellPanel", sellScript);
             Set(sellDialog, "ConfirmSellText", Text("ConfirmSellText", sell.transform));
@@ -470,7 +470,7 @@ namespace Example
             CloseButton(sell, sellDialog.Close);
             Set(shopUi, "SellConfirmationDialog", sellDialog);
             Set(shopUi, "AlertDialogContainer", Alert("ShopAlert", C, null, null));
-            GameObject gemsAlert = Dialog("GemsAlertDialog", C);
+            GameObject gemsAlert = Ui("GemsAlertDialog", C, false);
             var gemsAlertScript = gemsAlert.AddComponent<GemsAlertDialog>();
             Set(gemsAlertScript, "alertText", Text("GemsAlertText", gemsAlert.transform));
             labels["GemsDialogWatchAdText"] = Label(Button("GemsAlertWatchAdButton", gemsAlert.transform, rewardedVideo.ShowRewardedVideo, "Watch an ad for gems!"));
@@ -689,11 +689,6 @@ namespace Example
         }
 
         static Text Label(Button button) { return button.transform.GetChild(0).GetComponent<Text>(); }
-
-        static GameObject Dialog(string name, Transform parent)
-        {
-            return Ui(name, parent, false);
-        }
 
         static void CloseButton(GameObject dialog, UnityAction close)
         {

@@ -35,6 +35,13 @@ namespace Example
             SceneManager.Register("FithManager", Scenes.FithManager);
         }
 
+        /// <summary>Loads a scene of the example and runs its first second and a half.</summary>
+        public static void Load(string scene)
+        {
+            SceneManager.LoadSceneNow(Array.IndexOf(SceneNames, scene));
+            PlayerLoop.Run(1.5f);
+        }
+
         /// <summary>The project's Assets folder, found above the running program.</summary>
         public static string ProjectAssets()
         {
@@ -57,8 +64,7 @@ namespace Example
             Setup(save, data);
             bool quit = false;
             Application.quitting += () => quit = true;
-            SceneManager.LoadSceneNow(Array.IndexOf(SceneNames, scene));
-            PlayerLoop.Run(1.5f);
+            Load(scene);
             string line;
             while (!quit && (line = Console.ReadLine()) != null)
             {

@@ -83,7 +83,7 @@ namespace Example
                 for (Type t = target.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                        if (!JsonUtility.IsSerialized(f)) continue;
                         object value = f.GetValue(source);
                         if (value is Component c && c.gameObject == from) value = go.GetComponent(c.GetType());
                         f.SetValue(target, value);

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Example;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>Starts the game the way the example does, in a fresh save folder, and reads its screen.</summary>
@@ -42,8 +41,7 @@ public static class Game
 		UnityEngine.Random.InitState(seed);
 		Time.time = 0;
 		Time.frameCount = 0;
-		SceneManager.LoadSceneNow(System.Array.IndexOf(Program.SceneNames, scene));
-		PlayerLoop.Run(1.5f);
+		Program.Load(scene);
 		return save;
 	}
 

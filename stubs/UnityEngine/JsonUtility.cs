@@ -18,8 +18,14 @@ namespace UnityEngine
             for (Type t = type; t != null && t != typeof(object) && t != typeof(ValueType); t = t.BaseType) chain.Insert(0, t);
             foreach (Type t in chain)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && Serializable(f.FieldType))
+                    if (IsSerialized(f) && Serializable(f.FieldType))
                         yield return f;
+        }
+
+        /// <summary>Unity's rule for a field it keeps: public or [SerializeField], not [NonSerialized] nor readonly.</summary>
+        public static bool IsSerialized(FieldInfo f)
+        {
+            return !f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);
         }
 
         static bool Serializable(Type t)

@@ -174,13 +174,14 @@ namespace UnityEngine
                 if (g.activeInHierarchy && g.GetComponent<Rigidbody>() is Rigidbody rb && !rb.isKinematic && rb.velocity != Vector3.zero)
                     g.transform.position += rb.velocity * dt;
             List<Collider> all = All().ToList();
+            Rigidbody[] bodies = all.Select(c => c.attachedRigidbody).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider x = all[i], y = all[j];
                     if (!x.isTrigger && !y.isTrigger) continue;
-                    Rigidbody rx = x.attachedRigidbody, ry = y.attachedRigidbody;
+                    Rigidbody rx = bodies[i], ry = bodies[j];
                     if (rx == null && ry == null || rx == ry) continue;
                     if (Overlaps(x, y)) now.Add((x, y));
                 }
