@@ -18,11 +18,10 @@ public class BoostersLayoutMediator : MonoBehaviour {
 		Messenger.AddListener ("BOOSTER_ACTIVATED", ActivateBooster);
 		// Look for active boosters
 		List<Booster> actives =  Managers.Booster.GetActiveBoosters ();
+		_boosters = actives;
 
-		// Each call shows the newest active booster, so with several already active the same last
-		// one is shown each time.
 		foreach (Booster activeBooster in actives) {
-			ActivateBooster ();
+			ShowNewBooster (activeBooster.Id);
 		}
 
 		InvokeRepeating ("UpdateBoosters", 0.1f, 1f);

@@ -11,9 +11,7 @@ public class ItemSpawnFactory: MonoBehaviour {
 	private List<GameObject> DigableObjects;
 
 	public KeyValuePair<int, int> SpawnItemInScene (){
-		// The upper bound is Length - 1 and Random.Range with ints excludes the maximum, so the
-		// last item id is never picked.
-		return SpawnItemInScene (PrefabNames.DigableItems [Random.Range (0, PrefabNames.DigableItems.Length - 1)], "RANDOM_ITEM");
+		return SpawnItemInScene (PrefabNames.DigableItems [Random.Range (0, PrefabNames.DigableItems.Length)], "RANDOM_ITEM");
 	}
 		
 	public KeyValuePair<int, int> SpawnItemInScene (int diggingItemId, string spotType) {

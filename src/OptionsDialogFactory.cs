@@ -107,6 +107,7 @@ public class OptionsDialogFactory : MonoBehaviour
 			dialog.transform.GetChild(3).GetComponent<Button>().onClick.AddListener(()=>
 			{
 				UIManagers.Inventory.OpenItemDropDialog(itemPosition);
+				Close(dialog);
 			}
 				);
 		} 
@@ -124,6 +125,7 @@ public class OptionsDialogFactory : MonoBehaviour
 			dialog.transform.GetChild(3).GetComponent<Button>().onClick.AddListener(()=>
 			{
 				UIManagers.Inventory.OpenItemDropDialog(itemPosition);
+				Close(dialog);
 			}
 				);
 			
@@ -136,6 +138,7 @@ public class OptionsDialogFactory : MonoBehaviour
 			dialog.transform.GetChild(2).GetComponent<Button>().onClick.AddListener(()=>
 			{
 				UIManagers.Inventory.OpenItemDropDialog(itemPosition);
+				Close(dialog);
 			}
 				);
 			return;

@@ -21,7 +21,7 @@ public class SymmetricalFurniture : MonoBehaviour, IFurnitureTransform
         SetPlacementMargins();
         // Shifts the object by half its footprint, e.g. length 3 and width 2 give an offset of
         // (1.5, 0, 1).
-        _offset = new Vector3(_furniture.GetComponent<Furniture>().Length / 2, 0, _furniture.GetComponent<Furniture>().Width / 2);
+        _offset = new Vector3(_furniture.GetComponent<Furniture>().Length / 2f, 0, _furniture.GetComponent<Furniture>().Width / 2f);
     }
 
     public void Move(Vector3 newPosition)

@@ -120,6 +120,13 @@ public class HouseTests
 		Assert.Empty(Game.All<Furniture>());
 		Assert.Contains(1001, Items());
 		Assert.True(Game.Shown("BackButton"));
+
+		// A square piece stands at a cell centre.
+		Game.Do("click BackButton");
+		Place(1002);
+		Game.Touch(new Vector3(101.5f, 0, 1.5f));
+		Game.Do("click ConfirmButton");
+		Assert.Equal(new Vector3(101.5f, 0, 1.5f), Game.All<Furniture>().Single().transform.position);
 	}
 
 	[Fact]

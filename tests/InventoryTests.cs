@@ -90,7 +90,11 @@ public class InventoryTests
 
 		Assert.Equal(new[] { 5005, 5003 }, Items());
 		Assert.False(Game.Shown("DropDialog"));
+		Assert.False(Game.Shown("UsableItemOptionsDialog"));
 		Assert.Equal("[5005,5003]", File.ReadAllText(save + "/InventoryData.json"));
+		Game.Do("click UsableDropButton");
+		Game.Do("click DropConfirmButton");
+		Assert.Equal(new[] { 5005, 5003 }, Items());
 	}
 
 	[Fact]
@@ -215,15 +219,18 @@ public class InventoryTests
 		Assert.Contains("5006", File.ReadAllText(save + "/BoostersData.json"));
 		Game.Do("wait 2");
 		Assert.StartsWith("00h 04m 5", Game.Text("BoosterCounter"));
+		Managers.Inventory.AddItem(5007);
+		Use(2);
+		Game.Do("click UseFishBaitButton");
 
 		Game.Launch(save);
-		Assert.Single(Managers.Booster.GetActiveBoosters());
-		Assert.Single(Game.All<Text>(), t => t.name == "BoosterCounter");
+		Assert.Equal(2, Managers.Booster.GetActiveBoosters().Count);
+		Assert.Equal(new[] { 5006, 5007 }.Select(id => UIManagers.Sprites.GetInventorySprite(id).name), Game.All<Image>().Where(i => i.name == "BoosterFeedback(Clone)").Select(i => i.sprite.name));
 		Managers.Booster.GetActiveBoosters()[0].BoosterTime = DateTime.Now;
 		Game.Do("wait 1.1");
-		Assert.Empty(Managers.Booster.GetActiveBoosters());
+		Assert.Equal(5007, Managers.Booster.GetActiveBoosters().Single().Id);
 		Game.Do("wait 0.1");
-		Assert.DoesNotContain(Game.All<Text>(), t => t.name == "BoosterCounter");
+		Assert.Single(Game.All<Text>(), t => t.name == "BoosterCounter");
 	}
 
 	[Fact]

@@ -248,6 +248,18 @@ public class OutdoorTests
 		Assert.True(Game.Shown("Shovel"));
 		Assert.True(Game.Shown("ActionButton"));
 		Assert.False(Managers.Character.IsDoingAction());
+
+		// Random spots draw from every digable item, the last one included.
+		Transform points = Game.Find("ItemSpawnPoints").transform;
+		var buried = new System.Collections.Generic.HashSet<int>();
+		for (int i = 0; i < 100; i++)
+		{
+			Transform point = points.GetChild(Game.All<ItemSpawnFactory>().Single().SpawnItemInScene().Key);
+			buried.Add(point.GetComponentInChildren<DiggingSpot>().SpotContent.GetComponent<DigableItem>().DigableItemId);
+			UnityEngine.Object.Destroy(point.GetChild(0).gameObject);
+			PlayerLoop.Frame();
+		}
+		Assert.Equal(PrefabNames.DigableItems.OrderBy(id => id), buried.OrderBy(id => id));
 	}
 
 	[Fact]
