@@ -251,10 +251,11 @@ public class OutdoorTests
 
 		// Random spots draw from every digable item, the last one included.
 		Transform points = Game.Find("ItemSpawnPoints").transform;
+		ItemSpawnFactory factory = Game.All<ItemSpawnFactory>().Single();
 		var buried = new System.Collections.Generic.HashSet<int>();
 		for (int i = 0; i < 100; i++)
 		{
-			Transform point = points.GetChild(Game.All<ItemSpawnFactory>().Single().SpawnItemInScene().Key);
+			Transform point = points.GetChild(factory.SpawnItemInScene().Key);
 			buried.Add(point.GetComponentInChildren<DiggingSpot>().SpotContent.GetComponent<DigableItem>().DigableItemId);
 			UnityEngine.Object.Destroy(point.GetChild(0).gameObject);
 			PlayerLoop.Frame();
