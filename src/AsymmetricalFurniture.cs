@@ -35,8 +35,9 @@ public class AsymmetricalFurniture : MonoBehaviour, IFurnitureTransform {
     }
 
     private void GetOffset() {
-        // Only whole right angles match a case; any other angle keeps the old offset.
-        var rotation = (int) _furniture.transform.rotation.eulerAngles.y;
+        // Only whole right angles match a case; the yaw is rounded so one read back just under a
+        // right angle (89.99) still matches.
+        var rotation = Mathf.RoundToInt(_furniture.transform.rotation.eulerAngles.y) % 360;
         switch (rotation) {
             case 0:
                 // At 90 and 270 the footprint turns, so Length and Width swap axes.
@@ -59,6 +60,11 @@ public class AsymmetricalFurniture : MonoBehaviour, IFurnitureTransform {
     }
 
     private void CorrectPosition(Vector3 offset) {
+        // A piece whose corner already stands on a grid point, as a placed one does, stays put.
+        var corner = _furniture.transform.position - offset;
+        if (corner.x % 1 == 0 && corner.z % 1 == 0) {
+            return;
+        }
         var x = Mathf.FloorToInt(_furniture.transform.position.x);
         var z = Mathf.FloorToInt(_furniture.transform.position.z);
 

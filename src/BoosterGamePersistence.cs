@@ -22,6 +22,8 @@ public class BoosterGamePersistence : MonoBehaviour, ISaveLoad<Booster> {
         }
         catch {
             Debug.Log("Algo petó en el load de HouseGamePersistence");
+            // The unreadable file is kept beside, since the next save writes over it.
+            if (File.Exists(path)) File.Copy(path, path + ".bak", true);
         }
         return result;
     }

@@ -37,7 +37,8 @@ public class BoostersLayoutMediator : MonoBehaviour {
 	public void UpdateBoosters()
 	{
 		
-		for (int i =0; i < _boosters.Count; i++) {
+		// Backwards, so a removal leaves the indexes still to check in place.
+		for (int i = _boosters.Count - 1; i >= 0; i--) {
 			// Check counters
 			DateTime boosterTime = _boosters [i].BoosterTime;
 			float boosterDifference = (float)(boosterTime - DateTime.Now).TotalSeconds;
@@ -45,7 +46,6 @@ public class BoostersLayoutMediator : MonoBehaviour {
 			// If tiem has ended 
 			if (boosterDifference <= 0f) {
 
-				// RemoveAt while looping by index skips the element that moves into slot i.
 				RemoveActiveBooster (i);
 
 			}
@@ -79,8 +79,10 @@ public class BoostersLayoutMediator : MonoBehaviour {
 		_boosters.RemoveAt (index);
 		_boosterCounterTexts.RemoveAt (index);
 
-		// Remove feedback
-		Destroy(BoostersFeedbackContainer.GetChild (index).gameObject);
+		// Remove feedback; it leaves the container at once, since Destroy waits for the frame's end
+		Transform boosterFeedback = BoostersFeedbackContainer.GetChild (index);
+		boosterFeedback.SetParent (null);
+		Destroy(boosterFeedback.gameObject);
 
 		// Reload data
 		_boosters = Managers.Booster.GetActiveBoosters ();

@@ -30,11 +30,12 @@ public class DecorationFeedback : MonoBehaviour, IDecorationFeedback {
     }
 
     /// <summary>
-    /// The box is 0.48 of the scale, a bit under half, so pieces that only touch an edge still fit.
+    /// The box is 0.48 of the footprint (10 times the scale), a bit under half, so pieces that only
+    /// touch an edge still fit.
     /// Also colours the shadow green or red.
     /// </summary>
     public bool IsFurniturePlaceable() {
-        var isPLaceable = !Physics.CheckBox(FeedbackShadow.transform.position, FeedbackShadow.transform.localScale*.48f,
+        var isPLaceable = !Physics.CheckBox(FeedbackShadow.transform.position, FeedbackShadow.transform.localScale*4.8f,
             FeedbackShadow.transform.rotation, _houseFloorLayerMask);
         if (isPLaceable) {
             FeedbackShadow.GetComponent<Renderer>().material.color = Color.green;

@@ -61,7 +61,10 @@ public class DecorationManager : MonoBehaviour, IDecorationHandler, IGameManager
     /// </summary>
     public void Store() {
         if (!Managers.Inventory.IsFull()) {
-            Managers.Inventory.AddItem(_furniture.GetComponent<Furniture>().FurnitureId);
+            // A new piece never left the inventory, so only a placed one is added back.
+            if (!WasOpenedFromInventory) {
+                Managers.Inventory.AddItem(_furniture.GetComponent<Furniture>().FurnitureId);
+            }
             Managers.House.RemoveFurniture(_furniture);
             DecorationFeedback.DetachShadow();
             Destroy(_furniture);

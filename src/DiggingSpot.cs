@@ -20,6 +20,7 @@ public class DiggingSpot : MonoBehaviour {
 			Managers.Environment.SpotDigged (this);
 		} else if (SpotType.Equals ("MAP_ITEM")) {
 			Managers.Inventory.AddItem(SpotContent.GetComponent<DigableItem>().DigableItemId);
+			Messenger.Broadcast ("MAP_ITEM_DIGGED");
 			Managers.Environment.SpotDigged (this);
 		} else{
 			Managers.Inventory.AddItem(SpotContent.GetComponent<DigableItem>().DigableItemId);

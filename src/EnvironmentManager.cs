@@ -23,6 +23,7 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 
 	private Dictionary<string, DateTime> _respawnTimes = new Dictionary<string, DateTime>();
 	private Dictionary<int, int> _diggingSpots = new Dictionary<int, int>();
+	private int _loadAttempts;
 
 	public void Startup() {
 		status = ManagerStatus.Initializing;
@@ -151,9 +152,12 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 		}
 		catch (IOException e) {
 			Debug.Log (e);
-			LoadDataFromFile ();
+			// A retry starts from empty, and a lasting error gives up after three tries.
+			_respawnTimes.Clear ();
+			_diggingSpots.Clear ();
+			return ++_loadAttempts < 3 && LoadDataFromFile ();
 		}
-		// Always returns true, so Startup always continues past loading.
+		// Returns false only when a read error lasts, so Startup stops before the spawn handler.
 		return true;
 	}
 

@@ -17,11 +17,19 @@ public class FishSpawnFactory: MonoBehaviour , ISpawnFactory{
 	}
 
 	public void SpawnInScene(){
+		// With every point holding a fish there is nowhere to spawn.
+		int freePoints = 0;
+		for (int i = 0; i < FishSpawnPointsHolder.childCount; i++) {
+			if (FishSpawnPointsHolder.GetChild (i).childCount <= wayPointsNumber)
+				freePoints++;
+		}
+		if (freePoints == 0)
+			return;
+
 		int index = Random.Range(0, FishSpawnPointsHolder.childCount);
 		Transform spawnPoint = FishSpawnPointsHolder.GetChild (index);
 
-		// Occupied points are retried at random; this recurses without end if every point holds a
-		// fish.
+		// Occupied points are retried at random until a free one comes up.
 		if (spawnPoint.childCount > wayPointsNumber) {
 			SpawnInScene ();
 			return;

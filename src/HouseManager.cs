@@ -48,7 +48,7 @@ public class HouseManager : MonoBehaviour, IGameManager {
         // Single throws unless exactly one entry has this Id.
         FurnitureData furnitureData = _furnitures.Where(furnitureD => furnitureD.Id.Equals(furnitureId)).Single();
         furnitureData.Position = furnitureTransform.position;
-        furnitureData.YRotation = (int)furnitureTransform.rotation.eulerAngles.y;
+        furnitureData.YRotation = Mathf.RoundToInt(furnitureTransform.rotation.eulerAngles.y);
         var index = _furnitures.FindIndex(furnitureOnList => furnitureOnList.Id.Equals(furnitureData.Id));
         _furnitures[index] = furnitureData;
         _gamePersistence.Save(_filePath, _furnitures);

@@ -13,10 +13,19 @@ public class InsectSpawnFactory: MonoBehaviour , ISpawnFactory{
 	}
 
 	public void SpawnInScene(){
+		// With every point holding an insect there is nowhere to spawn.
+		int freePoints = 0;
+		for (int i = 0; i < InsectSpawnPointsHolder.childCount; i++) {
+			if (InsectSpawnPointsHolder.GetChild (i).childCount <= wayPointsNumber)
+				freePoints++;
+		}
+		if (freePoints == 0)
+			return;
+
 		int index = Random.Range(0, InsectSpawnPointsHolder.childCount);
 		Transform spawnPoint = InsectSpawnPointsHolder.GetChild (index);
 
-		// Occupied points are retried at random; this recurses without end if all are occupied.
+		// Occupied points are retried at random until a free one comes up.
 		if (spawnPoint.childCount > wayPointsNumber) {
 			SpawnInScene ();
 			return;

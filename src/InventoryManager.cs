@@ -10,6 +10,7 @@ using LitJson;
 public class InventoryManager : MonoBehaviour, IGameManager, IGamePersistence
 {
 	private List<GameItem> _allInventoryItems = new List<GameItem>();
+	private int _loadAttempts;
 
 	private GameItem _bufferSlot;
 
@@ -122,7 +123,7 @@ public class InventoryManager : MonoBehaviour, IGameManager, IGamePersistence
 	/// <summary>
 	/// The file is a JSON array of item ids, for example [5005,5005], resolved back through the
 	/// catalogue in order. If there is no file, the current (normally empty) inventory is written
-	/// so later loads find one. Returns true on every path.
+	/// so later loads find one. Returns false only when a read error lasts through three tries.
 	/// </summary>
 	public bool LoadDataFromFile()
 	{
@@ -149,7 +150,9 @@ public class InventoryManager : MonoBehaviour, IGameManager, IGamePersistence
 		catch(IOException e)
 		{
 			Debug.Log(e);
-			LoadDataFromFile();
+			// A retry starts from empty, so items read before the error are not added twice.
+			_allInventoryItems.Clear();
+			return ++_loadAttempts < 3 && LoadDataFromFile();
 		}
 		
 		return true;

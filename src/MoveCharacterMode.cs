@@ -63,6 +63,9 @@ public class MoveCharacterMode : MonoBehaviour, IInputMode
                             // Interpretable for movement
                             _isMovementTouch = true;
                     }
+                    else
+                        // Nothing under the finger to move towards
+                        _isMovementTouch = false;
                 }
                 else
                     // Weird behaviour, don't interpret as position for movement

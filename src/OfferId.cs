@@ -175,10 +175,10 @@ public static class OfferId {
 	public const int FISH_1 = 6007;
 	public const int INSECT_1 = 6008;
 	public const int FISH_2 = 6009;
-	public const int INSECT_2 = 60010;
-	public const int FISH_3 = 60011;
-	public const int INSECT_3 = 60012;
-	public const int FISH_4 = 60013;
+	public const int INSECT_2 = 6010;
+	public const int FISH_3 = 6011;
+	public const int INSECT_3 = 6012;
+	public const int FISH_4 = 6013;
 	public const int INSECT_4 = 6014;
 	public const int FISH_5 = 6015;
 	public const int INSECT_5 = 6016;

@@ -11,6 +11,7 @@ public class ResourcesManager : MonoBehaviour, IGameManager, IGamePersistence
   public ManagerStatus status { get; private set; }
 
   private Dictionary<string, int> _resources = new Dictionary<string, int>();
+  private int _loadAttempts;
 
   [SerializeField]
   private string FileName = "/ResourcesData.json";
@@ -65,8 +66,8 @@ public class ResourcesManager : MonoBehaviour, IGameManager, IGamePersistence
   }
 
   /// <summary>
-  /// Always returns true. An IOException retries the whole load, so keys already added would make
-  /// Add throw.
+  /// An IOException retries the whole load from empty; a lasting one gives up after three tries and
+  /// returns false.
   /// </summary>
   public bool LoadDataFromFile()
   {
@@ -96,7 +97,8 @@ public class ResourcesManager : MonoBehaviour, IGameManager, IGamePersistence
     catch (IOException e)
     {
       Debug.Log(e);
-      LoadDataFromFile();
+      _resources.Clear();
+      return ++_loadAttempts < 3 && LoadDataFromFile();
     }
 
     return true;

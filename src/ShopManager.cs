@@ -21,6 +21,7 @@ public class ShopManager : MonoBehaviour , IGameManager, IGamePersistence {
 	public List<Offer> HouseOffers = new List<Offer>();
 	public Dictionary<string, Offer> EnergyOffers = new Dictionary<string, Offer>();
 	public List<Offer> ResourceOffers = new List<Offer>();
+	private int _loadAttempts;
 
 	public void Startup(){
 		status = ManagerStatus.Initializing;
@@ -34,8 +35,9 @@ public class ShopManager : MonoBehaviour , IGameManager, IGamePersistence {
 			SetDailyOffers ();
 			SaveDataToFile ();
 		}
-		else {
-			LoadDataFromFile ();
+		else if (!LoadDataFromFile ()) {
+			// Saved offers that cannot be read are drawn afresh for this session.
+			SetDailyOffers ();
 		}
 
 		status = ManagerStatus.Started;
@@ -115,7 +117,9 @@ public class ShopManager : MonoBehaviour , IGameManager, IGamePersistence {
 		}
 		catch (IOException e) {
 			Debug.Log (e);
-			LoadDataFromFile ();
+			// A retry starts from empty, and a lasting error gives up after three tries.
+			DailyOffers.Clear ();
+			return ++_loadAttempts < 3 && LoadDataFromFile ();
 		}
 		return true;
 	}

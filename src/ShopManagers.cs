@@ -68,8 +68,10 @@ public class ShopManagers : MonoBehaviour
         
         Shop.PostStartup();
         Resources.PostStartup();
-        // The shop UI starts only after both managers are post-started.
+        // The shop UI starts only after both managers are post-started; its PostStartup starts the
+        // shop layout and its sub-panels.
         this.shopUiController.Startup();
+        this.shopUiController.PostStartup();
         
         // Stores a full short date in the current culture's format, unlike the day number stored
         // by the other startup classes.

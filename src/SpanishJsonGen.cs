@@ -301,7 +301,7 @@ public class SpanishJsonGen : MonoBehaviour
         spanishBluePrintItems.Add(bluePrintItem);
         bluePrintItem = new BlueprintItem(2015, "Plano de Armario de Cocina", "BLUEPRINT_ITEM", "BASIC_RARITY", 145);
         spanishBluePrintItems.Add(bluePrintItem);
-        bluePrintItem = new BlueprintItem(2016, "Plano de Solla Roja", "BLUEPRINT_ITEM", "BASIC_RARITY", 160);
+        bluePrintItem = new BlueprintItem(2016, "Plano de Silla Roja", "BLUEPRINT_ITEM", "BASIC_RARITY", 160);
         spanishBluePrintItems.Add(bluePrintItem);
         bluePrintItem = new BlueprintItem(2017, "Plano de Mueble de Cocina Verde", "BLUEPRINT_ITEM", "BASIC_RARITY", 180);
         spanishBluePrintItems.Add(bluePrintItem);
@@ -370,7 +370,7 @@ public class SpanishJsonGen : MonoBehaviour
         spanishGameItems.Add(gameItem);
         gameItem = new GameItem(1015, "Armario de Cocina", "FURNITURE_ITEM", "BASIC_RARITY");
         spanishGameItems.Add(gameItem);
-        gameItem = new GameItem(1016, "Solla Roja", "FURNITURE_ITEM", "BASIC_RARITY");
+        gameItem = new GameItem(1016, "Silla Roja", "FURNITURE_ITEM", "BASIC_RARITY");
         spanishGameItems.Add(gameItem);
         gameItem = new GameItem(1017, "Mueble de Cocina Verde", "FURNITURE_ITEM", "BASIC_RARITY");
         spanishGameItems.Add(gameItem);
@@ -394,7 +394,7 @@ public class SpanishJsonGen : MonoBehaviour
         spanishGameItems.Add(gameItem);
         gameItem = new GameItem(3000, "Pez Volcano", "STANDARD_ITEM", "BASIC_RARITY");
         spanishGameItems.Add(gameItem);
-        gameItem = new GameItem(3001, "Pez Cosmosh", "STANDARD_ITEM", "BASIC_RARITY");
+        gameItem = new GameItem(3001, "Pez Cosmos", "STANDARD_ITEM", "BASIC_RARITY");
         spanishGameItems.Add(gameItem);
         gameItem = new GameItem(3002, "Pez Cebra", "STANDARD_ITEM", "BASIC_RARITY");
         spanishGameItems.Add(gameItem);
@@ -479,7 +479,7 @@ public class SpanishJsonGen : MonoBehaviour
         spanishQuests.Add(spanishQuest);
         spanishQuest = new Quest(200, "Caza 2 Mariposas Magma", "CATCH_INSECT", 4000, 2);
         spanishQuests.Add(spanishQuest);
-        spanishQuest = new Quest(201, "Catch 3 Mariposas Tigre", "CATCH_INSECT", 4001, 3);
+        spanishQuest = new Quest(201, "Caza 3 Mariposas Tigre", "CATCH_INSECT", 4001, 3);
         spanishQuests.Add(spanishQuest);
         spanishQuest = new Quest(202, "Caza 2 Mariposas Azules", "CATCH_INSECT", 4002, 2);
         spanishQuests.Add(spanishQuest);

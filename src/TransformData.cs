@@ -14,9 +14,9 @@ public class TransformData : MonoBehaviour {
     public void SaveTransformState(GameObject gameObject)
     {
         _transformPosition = gameObject.transform.position;
-        // Keeps only the Y angle, truncated to an int (89.9 becomes 89). X and Z tilt are lost on
+        // Keeps only the Y angle, rounded to an int (89.99 becomes 90). X and Z tilt are lost on
         // restore.
-        _transformYRotation = (int)gameObject.transform.eulerAngles.y;
+        _transformYRotation = Mathf.RoundToInt(gameObject.transform.eulerAngles.y);
     }
 
     public void SetTransformState(GameObject gameObject)

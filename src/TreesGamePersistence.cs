@@ -34,8 +34,11 @@ public class TreesGamePersistence : MonoBehaviour,ISaveLoad<Tree> {
 
 		catch
 		{
-			// On any failure the list that is returned may be empty or partly filled.
+			// The unreadable file is kept beside, and the trees start afresh as with no file, so
+			// lookups by name still find them.
 			Debug.Log ("Algo petó en el load de TreesGamePersistence");
+			if (File.Exists (path)) File.Copy (path, path + ".bak", true);
+			trees = Managers.Trees.CreateTreesList();
 		}
 
 		return trees; 

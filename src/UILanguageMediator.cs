@@ -201,7 +201,7 @@ public class UILanguageMediator : MonoBehaviour
 		LuckHeaderText.text = "Ofertas de Suerte";
 		BoosterHeaderText.text = "Potenciadores";
 		HouseHeaderText.text = "Casa";
-		EnergyText.text = "Energía";
+		EnergyHeaderText.text = "Energía";
 		ResourceHeaderText.text = "Recursos";
 		RewardName.text = "Consigue Gemas!";
 		WatchRewardedAdText.text = "Ver Anuncio Ahora !";

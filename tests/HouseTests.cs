@@ -71,7 +71,7 @@ public class HouseTests
 		Assert.True(Game.Shown("BackButton"));
 		Game.Touch(piece.transform.position + Vector3.up * 0.5f);
 		Assert.All(new[] { "RotateButton", "CameraButton", "ConfirmButton", "StoreButton", "CancelButton" }, b => Assert.True(Game.Shown(b)));
-		Assert.Equal(2f, piece.transform.position.y);
+		Assert.Equal(placed + Vector3.up * 2, piece.transform.position);
 		Assert.True(Game.Shown("FurnitureShadow"));
 		Assert.Equal(Color.green, ShadowColor());
 
@@ -84,7 +84,7 @@ public class HouseTests
 		Assert.Equal(0f, piece.transform.eulerAngles.y, 3);
 
 		Game.Touch(piece.transform.position + Vector3.up * 0.5f);
-		Game.Touch(new Vector3(101.5f, 0, 1.5f));
+		Game.Touch(new Vector3(100.5f, 0, 0.5f));
 		Game.Do("click RotateButton");
 		Game.Do("click ConfirmButton");
 		Assert.Equal(0f, piece.transform.position.y, 3);
@@ -127,6 +127,15 @@ public class HouseTests
 		Game.Touch(new Vector3(101.5f, 0, 1.5f));
 		Game.Do("click ConfirmButton");
 		Assert.Equal(new Vector3(101.5f, 0, 1.5f), Game.All<Furniture>().Single().transform.position);
+
+		// A piece half in the right wall is refused, and a new piece stored is not added twice.
+		Place(1001);
+		Game.Touch(new Vector3(101.5f, 0, -0.5f));
+		Assert.Equal(Color.red, ShadowColor());
+		Game.Do("click StoreButton");
+		Game.Do("wait 0.1");
+		Assert.Equal(2, Items().Count(id => id == 1001));
+		Assert.Single(Game.All<Furniture>());
 	}
 
 	[Fact]

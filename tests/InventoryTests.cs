@@ -226,9 +226,15 @@ public class InventoryTests
 		Game.Launch(save);
 		Assert.Equal(2, Managers.Booster.GetActiveBoosters().Count);
 		Assert.Equal(new[] { 5006, 5007 }.Select(id => UIManagers.Sprites.GetInventorySprite(id).name), Game.All<Image>().Where(i => i.name == "BoosterFeedback(Clone)").Select(i => i.sprite.name));
+		Managers.Inventory.AddItem(5006);
+		Use(2);
+		Game.Do("click UseInsectBaitButton");
+
+		// The first two end in the same tick, and both go in it.
 		Managers.Booster.GetActiveBoosters()[0].BoosterTime = DateTime.Now;
-		Game.Do("wait 1.1");
-		Assert.Equal(5007, Managers.Booster.GetActiveBoosters().Single().Id);
+		Managers.Booster.GetActiveBoosters()[1].BoosterTime = DateTime.Now;
+		Assert.True(Game.WaitUntil(() => Managers.Booster.GetActiveBoosters().Count < 3, 1.1f));
+		Assert.Equal(5006, Managers.Booster.GetActiveBoosters().Single().Id);
 		Game.Do("wait 0.1");
 		Assert.Single(Game.All<Text>(), t => t.name == "BoosterCounter");
 	}

@@ -87,6 +87,6 @@ public class OtherStartTests
 		Assert.Empty(Game.Errors);
 		string date = PlayerPrefs.GetString("LAST_SESSION_DATE");
 		Assert.Equal(scene == "ShopManagers" ? DateTime.Now.ToString("d") : DateTime.Now.Day.ToString(), date);
-		if (scene == "ShopManagers") Assert.Equal(ManagerStatus.Started, boot.GetComponent<ShopUIManager>().status);
+		if (scene == "ShopManagers") Assert.Equal(ManagerStatus.Ready, boot.GetComponent<ShopUIManager>().status);
 	}
 }

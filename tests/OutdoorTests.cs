@@ -278,6 +278,15 @@ public class OutdoorTests
 		Game.Do("wait 5.1");
 		Assert.Equal(6, Game.All<InsectScript>().Length);
 
+		// With every point taken, a further spawn is skipped.
+		for (int i = 0; i < 3; i++)
+		{
+			Game.All<FishSpawnFactory>().Single().SpawnInScene();
+			Game.All<InsectSpawnFactory>().Single().SpawnInScene();
+		}
+		Assert.Equal(4, Game.All<FishShadowScript>().Length);
+		Assert.Equal(6, Game.All<InsectScript>().Length);
+
 		Game.Launch(save);
 		Assert.Equal(spotPoint.name, Game.All<DiggingSpot>().Single().transform.parent.name);
 	}

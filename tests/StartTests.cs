@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -47,5 +48,38 @@ public class StartTests
 		Assert.False(Game.Shown("InventoryAlertDialog"));
 		Game.Do("key escape");
 		Assert.True(Game.Shown("ExitDialogPanel"));
+	}
+
+	[Theory]
+	[InlineData("ResourcesData.json")]
+	[InlineData("EnvironmentDiggingSpotsData.json")]
+	[InlineData("InventoryData.json")]
+	[InlineData("ShopStateData.json")]
+	public void ASaveFileThatStaysLockedIsTriedThreeTimesAndLeftAsItWas(string file)
+	{
+		string path = Path.Combine(Game.Launch(), file);
+		string before = File.ReadAllText(path);
+		using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+			Game.Launch(Path.GetDirectoryName(path));
+
+		Assert.Empty(Game.Errors);
+		Assert.Equal(3, Game.Logs.Count(l => l.Contains("IOException")));
+		Assert.Equal(before, File.ReadAllText(path));
+		// The shop draws new daily offers instead and the game goes on.
+		if (file == "ShopStateData.json") Assert.Equal(2, Managers.Shop.DailyOffers.Count);
+	}
+
+	[Fact]
+	public void UnreadableHouseAndTreeFilesAreKeptBesideAndTheGameStillStarts()
+	{
+		string save = Game.Launch();
+		File.WriteAllText(save + "/DecorationData.json", "[{\"Id\":");
+		File.WriteAllText(save + "/TreesData.json", "[{\"Name\":");
+		Game.Launch(save);
+
+		Assert.Empty(Game.Errors);
+		Assert.True(Managers.Trees.GetTree("Tree1").IsWoodAvailable);
+		Assert.Equal("[{\"Id\":", File.ReadAllText(save + "/DecorationData.json.bak"));
+		Assert.Equal("[{\"Name\":", File.ReadAllText(save + "/TreesData.json.bak"));
 	}
 }
