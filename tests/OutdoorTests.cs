@@ -279,10 +279,12 @@ public class OutdoorTests
 		Assert.Equal(6, Game.All<InsectScript>().Length);
 
 		// With every point taken, a further spawn is skipped.
+		FishSpawnFactory fishFactory = Game.All<FishSpawnFactory>().Single();
+		InsectSpawnFactory insectFactory = Game.All<InsectSpawnFactory>().Single();
 		for (int i = 0; i < 3; i++)
 		{
-			Game.All<FishSpawnFactory>().Single().SpawnInScene();
-			Game.All<InsectSpawnFactory>().Single().SpawnInScene();
+			fishFactory.SpawnInScene();
+			insectFactory.SpawnInScene();
 		}
 		Assert.Equal(4, Game.All<FishShadowScript>().Length);
 		Assert.Equal(6, Game.All<InsectScript>().Length);
