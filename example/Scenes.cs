@@ -100,7 +100,7 @@ namespace Example
             var english = GetComponent<JsonGen>();
             english.GenerateGameItemOffers();
             english.GenerateResourceOffers();
-            english.GenerateBluePrintITemDataFile();
+            english.GenerateBlueprintItemDataFile();
             english.GenerateGameItemDataFile();
             english.GenerateQuests();
             english.GenerateGameItemRewards();
@@ -108,7 +108,7 @@ namespace Example
             var spanish = GetComponent<SpanishJsonGen>();
             spanish.GenerateGameItemOffers();
             spanish.GenerateResourceOffers();
-            spanish.GenerateBluePrintITemDataFile();
+            spanish.GenerateBlueprintItemDataFile();
             spanish.GenerateGameItemDataFile();
             spanish.GenerateQuests();
             Debug.Log("Data files written to " + Application.dataPath);

@@ -12,8 +12,8 @@ public class AdsManager : MonoBehaviour, IGameManager
 
 	[HideInInspector]
 	public bool adsActive;
-	private int shownintersititals = 0;
-	private int maxIntersititials = 2;
+	private int shownInterstitials = 0;
+	private int maxInterstitials = 2;
     
 	public ManagerStatus status { get; private set; }
     
@@ -34,9 +34,9 @@ public class AdsManager : MonoBehaviour, IGameManager
 		if (adsActive && AppodealAds.Unity.Api.Appodeal.isLoaded (InterstitialAdType))
 		{
 			AppodealAds.Unity.Api.Appodeal.show (InterstitialAdType); // To show Interstitial
-			shownintersititals++;
+			shownInterstitials++;
 			adsActive = false;
-			if (shownintersititals < maxIntersititials)
+			if (shownInterstitials < maxInterstitials)
 			{
 				StartCoroutine (WaitToEnableAds (300f));
 			}

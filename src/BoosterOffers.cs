@@ -1,4 +1,3 @@
-using StringExtensions = System.String;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -62,15 +62,15 @@ public class BoostersLayoutMediator : MonoBehaviour {
 	private void ShowNewBooster(int boosterId)
 	{
 		// Create holder
-		GameObject boosterFeeback = Instantiate (BoosterFeedbackPrefab) as GameObject;
-		boosterFeeback.transform.SetParent (BoostersFeedbackContainer,false);
+		GameObject boosterFeedback = Instantiate (BoosterFeedbackPrefab);
+		boosterFeedback.transform.SetParent (BoostersFeedbackContainer,false);
 
 		// Set image
 
-		boosterFeeback.GetComponent<Image> ().sprite = UIManagers.Sprites.GetInventorySprite (boosterId);
+		boosterFeedback.GetComponent<Image> ().sprite = UIManagers.Sprites.GetInventorySprite (boosterId);
 
 		// Set counter
-		_boosterCounterTexts.Add(boosterFeeback.GetComponentInChildren<Text> ());
+		_boosterCounterTexts.Add(boosterFeedback.GetComponentInChildren<Text> ());
 	}
 
 	private void RemoveActiveBooster(int index)

@@ -38,7 +38,7 @@ public class CharacterManager : MonoBehaviour, IGameManager {
     /// Index into tools and ActionButtonImages; 0 means no tool, so both arrays need at least five
     /// entries for tools 0 to 4.
     /// </summary>
-    private int equipedTool = 0;
+    private int equippedTool = 0;
 
     private bool isDoingAction;
 
@@ -73,18 +73,18 @@ public class CharacterManager : MonoBehaviour, IGameManager {
     }
 
     /// <summary>
-    /// The old tool is hidden before equipedTool changes; after that the old index is gone. A tool
+    /// The old tool is hidden before equippedTool changes; after that the old index is gone. A tool
     /// outside 0 to 4 is still stored but shows nothing.
     /// </summary>
     public void EquipTool(int tool) {
-        tools[equipedTool].SetActive(false);
+        tools[equippedTool].SetActive(false);
         Bait.SetActive(false);
-        equipedTool = tool;
+        equippedTool = tool;
         CharacterAnimator.Play("Idle");
 
         switch (tool) {
             case 0:
-                // UnequipTool hides tools[0] because equipedTool is already 0 here.
+                // UnequipTool hides tools[0] because equippedTool is already 0 here.
                 UnequipTool();
                 break;
             case 1:
@@ -119,7 +119,7 @@ public class CharacterManager : MonoBehaviour, IGameManager {
 
     public void UnequipTool() {
         CharacterAnimator.SetInteger("Equipment", 0);
-        tools[equipedTool].SetActive(false);
+        tools[equippedTool].SetActive(false);
         Bait.SetActive(false);
         ActionButton.SetActive(false);
     }
@@ -128,7 +128,7 @@ public class CharacterManager : MonoBehaviour, IGameManager {
     /// EquipTool(0) hides the button, so it is turned on again here, even with no tool equipped.
     /// </summary>
     public void ReequipTool() {
-        EquipTool(equipedTool);
+        EquipTool(equippedTool);
         ActionButton.SetActive(true);
     }
 
@@ -144,7 +144,7 @@ public class CharacterManager : MonoBehaviour, IGameManager {
         //stop the characters from moving when start doing the action
         Managers.Input.MoveCharacterMode.StopCharacter();
         if (!Managers.Inventory.IsFull() && Managers.Energy.IsThereEnergy()) {
-            switch (equipedTool) {
+            switch (equippedTool) {
                 case 1:
                     // Fishing leaves the button on; the other tools hide it until ActionFinished
                     // turns it back on.
@@ -186,7 +186,7 @@ public class CharacterManager : MonoBehaviour, IGameManager {
         isDoingAction = false;
 
         // With no tool equipped the button stays hidden after an action.
-        if (equipedTool != 0) {
+        if (equippedTool != 0) {
             ActionButton.SetActive(true);
         }
     }

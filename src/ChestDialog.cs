@@ -23,8 +23,8 @@ public class ChestDialog : MonoBehaviour, IGameDialog
         {
             // Free space is capacity minus the current item count, e.g. 12 slots holding 11 items
             // gives 1.
-            int restspace = inventoryCapacity - inventoryItemsCount;
-            if (restspace >= 2)
+            int freeSpace = inventoryCapacity - inventoryItemsCount;
+            if (freeSpace >= 2)
             {
                 Managers.Inventory.DeleteItemById(5002); //Este un item ya que los resources no se guardan en el inventario
                 Managers.Inventory.DeleteItemById(5000);
@@ -37,7 +37,7 @@ public class ChestDialog : MonoBehaviour, IGameDialog
             else
             {
                 // Reports how many slots are still short, e.g. 1 free slot shows 1 needed.
-                int neededInventorySpace = 2 - restspace;
+                int neededInventorySpace = 2 - freeSpace;
                 UIManagers.Inventory.OpenAlertDialog(string.Format(Managers.Language.Texts[TextKeys.CHEST_NEEDS_INVENTORY_SPACE], neededInventorySpace));
                 Managers.Audio.PlaySound("ERROR_SOUND");
 

@@ -35,14 +35,14 @@ public class DecorationFeedback : MonoBehaviour, IDecorationFeedback {
     /// Also colours the shadow green or red.
     /// </summary>
     public bool IsFurniturePlaceable() {
-        var isPLaceable = !Physics.CheckBox(FeedbackShadow.transform.position, FeedbackShadow.transform.localScale*4.8f,
+        var isPlaceable = !Physics.CheckBox(FeedbackShadow.transform.position, FeedbackShadow.transform.localScale*4.8f,
             FeedbackShadow.transform.rotation, _houseFloorLayerMask);
-        if (isPLaceable) {
+        if (isPlaceable) {
             FeedbackShadow.GetComponent<Renderer>().material.color = Color.green;
         }
         else {
             FeedbackShadow.GetComponent<Renderer>().material.color = Color.red;
         }
-        return isPLaceable;
+        return isPlaceable;
     }
 }

@@ -90,7 +90,7 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 	 * Methods to get shared data in memory
 	 * 
 	 * **/
-	public Dictionary<int, int> GetDigginSpots () {
+	public Dictionary<int, int> GetDiggingSpots () {
 		return _diggingSpots;
 	}
 	public void SetDiggingSpots (Dictionary<int, int> newDiggingSpots) {
@@ -122,12 +122,12 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 	 * **/
 	public bool LoadDataFromFile(){
 		try {
-			string filePath = Application.persistentDataPath + FileName;
-			string filePath2 = Application.persistentDataPath + FileName2;
+			string respawnTimesFilePath = Application.persistentDataPath + FileName;
+			string diggingSpotsFilePath = Application.persistentDataPath + FileName2;
 			// Both files must exist to load; if either is missing, the current in-memory state is
 			// written out for both.
-			if (File.Exists (filePath) && File.Exists(filePath2)) {
-				string data = File.ReadAllText(filePath);
+			if (File.Exists (respawnTimesFilePath) && File.Exists(diggingSpotsFilePath)) {
+				string data = File.ReadAllText(respawnTimesFilePath);
 				JsonData jsonData = JsonMapper.ToObject(data);
 				List<string> keys = new List<string> (jsonData.Keys);
 				foreach (string key in keys) {
@@ -136,7 +136,7 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 					// Convert.ToDateTime.
 					_respawnTimes.Add (key, Convert.ToDateTime(keyValue));
 				}
-				data = File.ReadAllText(filePath2);
+				data = File.ReadAllText(diggingSpotsFilePath);
 				jsonData = JsonMapper.ToObject(data);
 				keys = new List<string> (jsonData.Keys);
 				foreach (string key in keys) {
@@ -165,11 +165,11 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 		JsonData fileData = JsonMapper.ToJson (_respawnTimes);
 		File.WriteAllText (Application.persistentDataPath + FileName, fileData.ToString ());
 		// Need to save, Key and Value on a format JsonMapper recognize, here formated a copy of data
-		Dictionary<string, string> temp = new Dictionary<string, string>();
+		Dictionary<string, string> diggingSpotsText = new Dictionary<string, string>();
 		foreach (KeyValuePair<int, int> item in _diggingSpots) {
-			temp.Add (item.Key.ToString(), item.Value.ToString());
+			diggingSpotsText.Add (item.Key.ToString(), item.Value.ToString());
 		}
-		fileData = JsonMapper.ToJson (temp);
+		fileData = JsonMapper.ToJson (diggingSpotsText);
 		File.WriteAllText (Application.persistentDataPath + FileName2, fileData.ToString ());
 	}
 }

@@ -19,11 +19,11 @@ public class PatrolState : IFishState {
 	}
 
 	public void ToPatrolState(){
-		Debug.Log ("You are going from patrol to partrol!");
+		Debug.Log ("You are going from patrol to patrol!");
 	}
 
-	public void ToAproachState(){
-		fish.currentState = fish.aproachState;
+	public void ToApproachState(){
+		fish.currentState = fish.approachState;
 	}
 
 	public void ToTauntState(){
@@ -71,23 +71,23 @@ public class PatrolState : IFishState {
 	}
 }
 
-public class AproachState : IFishState {
+public class ApproachState : IFishState {
 	FishShadowScript fish;
 
-	public AproachState(FishShadowScript fish){
+	public ApproachState(FishShadowScript fish){
 		this.fish = fish;
 	}
 
 	public void UpdateState(){
-		Aproach ();
+		Approach ();
 	}
 
 	public void ToPatrolState(){
 		fish.currentState = fish.patrolState;
 	}
 
-	public void ToAproachState(){
-		Debug.Log ("You are going from aproach to aproach!");
+	public void ToApproachState(){
+		Debug.Log ("You are going from approach to approach!");
 	}
 
 	public void ToTauntState(){
@@ -106,7 +106,7 @@ public class AproachState : IFishState {
 		fish.currentState = fish.caughtState;	
 	}
 
-	private void Aproach(){
+	private void Approach(){
 
 		// Pulling the bait out during the approach sends the fish back to patrol.
 		if (fish.baitRetrieved) {
@@ -151,8 +151,8 @@ public class TauntState : IFishState {
 		fish.currentState = fish.patrolState;
 	}
 
-	public void ToAproachState(){
-		fish.currentState = fish.aproachState;
+	public void ToApproachState(){
+		fish.currentState = fish.approachState;
 	}
 
 	public void ToTauntState(){
@@ -225,8 +225,8 @@ public class ChopState : IFishState {
 		fish.currentState = fish.patrolState;
 	}
 
-	public void ToAproachState(){
-		fish.currentState = fish.aproachState;
+	public void ToApproachState(){
+		fish.currentState = fish.approachState;
 	}
 
 	public void ToTauntState(){
@@ -281,7 +281,7 @@ public class CaughtState : IFishState {
 		Debug.Log ("No puedes transicionar desde caught!");
 	}
 
-	public void ToAproachState(){
+	public void ToApproachState(){
 		Debug.Log ("No puedes transicionar desde caught!");
 	}
 
@@ -343,7 +343,7 @@ public class EscapeState : IFishState {
 		Debug.Log ("No puedes transicionar desde escape!");
 	}
 
-	public void ToAproachState(){
+	public void ToApproachState(){
 		Debug.Log ("No puedes transicionar desde escape!");
 	}
 
@@ -371,7 +371,7 @@ public class EscapeState : IFishState {
 			alpha -= 0.05f;
 			fish.gameObject.GetComponentInChildren<SpriteRenderer> ().color = new Color (1.0f, 1.0f, 1.0f, alpha);
 		} else {
-			fish.FishScaped ();
+			fish.FishEscaped ();
 		}
 	}
 }
@@ -382,7 +382,7 @@ public class FishShadowScript : MonoBehaviour{
 	[HideInInspector]
 	public PatrolState patrolState;
 	[HideInInspector]
-	public AproachState aproachState;
+	public ApproachState approachState;
 	[HideInInspector]
 	public TauntState tauntState;
 	[HideInInspector]
@@ -408,7 +408,7 @@ public class FishShadowScript : MonoBehaviour{
 		Messenger.AddListener ("BAIT_RETRIEVED", this.BaitRetrieved);
 
 		patrolState = new PatrolState (this);
-		aproachState = new AproachState (this);
+		approachState = new ApproachState (this);
 		tauntState = new TauntState (this);
 		chopState = new ChopState (this);
 		escapeState = new EscapeState (this);
@@ -431,7 +431,7 @@ public class FishShadowScript : MonoBehaviour{
 		// only log.
 		if(other.CompareTag("Bait")){
 			bait = other.gameObject;
-			currentState.ToAproachState ();
+			currentState.ToApproachState ();
 		}
 	}
 
@@ -457,7 +457,7 @@ public class FishShadowScript : MonoBehaviour{
 		Object.Destroy (this.gameObject);
 	}
 
-	public void FishScaped(){
+	public void FishEscaped(){
 		Messenger.Broadcast("FISH_CAUGHT_OR_ESCAPED");
 		Object.Destroy (this.gameObject);
 	}

@@ -36,7 +36,7 @@ public class FishSpawnFactory: MonoBehaviour , ISpawnFactory{
 		}
 
 		spawnPoint = FishSpawnPointsHolder.GetChild (index);
-		GameObject fish = (GameObject)Instantiate (fishShadowPrefab, spawnPoint.position, Quaternion.identity);
+		GameObject fish = Instantiate (fishShadowPrefab, spawnPoint.position, Quaternion.identity);
 		fish.transform.parent = spawnPoint;
 
 		fish.GetComponent<FishShadowScript> ().SetFishSpawnPoint (spawnPoint);

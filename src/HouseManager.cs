@@ -46,7 +46,7 @@ public class HouseManager : MonoBehaviour, IGameManager {
         var furnitureId = furniture.GetComponent<Furniture>().Id;
         var furnitureTransform = furniture.GetComponent<Transform>();
         // Single throws unless exactly one entry has this Id.
-        FurnitureData furnitureData = _furnitures.Where(furnitureD => furnitureD.Id.Equals(furnitureId)).Single();
+        FurnitureData furnitureData = _furnitures.Where(furniture => furniture.Id.Equals(furnitureId)).Single();
         furnitureData.Position = furnitureTransform.position;
         furnitureData.YRotation = Mathf.RoundToInt(furnitureTransform.rotation.eulerAngles.y);
         var index = _furnitures.FindIndex(furnitureOnList => furnitureOnList.Id.Equals(furnitureData.Id));

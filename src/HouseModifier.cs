@@ -29,7 +29,7 @@ public class HouseModifier : MonoBehaviour {
         Vector2 houseSize = Managers.Player.GetHouseSize(); 
 
         ScaleRightWall(houseSize);   
-        ScaleLefttWall(houseSize);
+        ScaleLeftWall(houseSize);
         ScaleFrontWall(houseSize);
 
         ScaleRightBackWall(houseSize);
@@ -68,7 +68,7 @@ public class HouseModifier : MonoBehaviour {
         wallRight.localPosition = new Vector3(houseSize.x * 0.5f, 0, 0);
     }
 
-    private void ScaleLefttWall(Vector2 houseSize)
+    private void ScaleLeftWall(Vector2 houseSize)
     {
         wallLeft.localScale = new Vector3(houseSize.y, 2, 1);
         wallLeft.localPosition = new Vector3(-houseSize.x * 0.5f, 0, 0);

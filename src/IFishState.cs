@@ -7,7 +7,7 @@ public interface IFishState  {
 
 	void UpdateState();
 	void ToPatrolState();
-	void ToAproachState();
+	void ToApproachState();
 	void ToTauntState();
 	void ToChopState();
 	void ToEscapeState();

@@ -18,14 +18,14 @@ public class ItemSpawnFactory: MonoBehaviour {
 
 		// A free spawn point is one with no children; the chosen one is then occupied by the new
 		// spot.
-		int spawnNumer = SelectRandomSpawn ();
-		Transform spawnPoint = ItemSpawnPointsHolder.GetChild(spawnNumer);
+		int spawnNumber = SelectRandomSpawn ();
+		Transform spawnPoint = ItemSpawnPointsHolder.GetChild(spawnNumber);
 
-		GameObject diggingSpot = (GameObject)Instantiate(DiggingSpotPrefab, spawnPoint.position, Quaternion.identity);
+		GameObject diggingSpot = Instantiate(DiggingSpotPrefab, spawnPoint.position, Quaternion.identity);
 		diggingSpot.transform.parent = spawnPoint;
-		diggingSpot.GetComponent<DiggingSpot>().InitializeDiggingSpot (spawnNumer, GetDigableItemById(diggingItemId), spotType);
+		diggingSpot.GetComponent<DiggingSpot>().InitializeDiggingSpot (spawnNumber, GetDigableItemById(diggingItemId), spotType);
 		// Returns spawn point number and item id, the pair stored as a digging spot.
-		return new KeyValuePair<int, int> (spawnNumer, diggingItemId);
+		return new KeyValuePair<int, int> (spawnNumber, diggingItemId);
 	}
 
 	/// <summary>
@@ -36,7 +36,7 @@ public class ItemSpawnFactory: MonoBehaviour {
 
 		Transform spawnPoint = ItemSpawnPointsHolder.GetChild(spawnPointNumber);
 
-		GameObject diggingSpot = (GameObject)Instantiate(DiggingSpotPrefab, spawnPoint.position, Quaternion.identity);
+		GameObject diggingSpot = Instantiate(DiggingSpotPrefab, spawnPoint.position, Quaternion.identity);
 		diggingSpot.transform.parent = spawnPoint;
 		diggingSpot.GetComponent<DiggingSpot>().InitializeDiggingSpot (spawnPointNumber, GetDigableItemById(diggingItemId), spotType);
 		return new KeyValuePair<int, int> (spawnPointNumber, diggingItemId);

@@ -74,7 +74,7 @@ public class JsonGen : MonoBehaviour
         Offers.Add(offer);
 
         // Blueprint offer paired with item 1000. The seventh argument, 2000, must match the
-        // BlueprintItem id written by GenerateBluePrintITemDataFile.
+        // BlueprintItem id written by GenerateBlueprintItemDataFile.
         offer = new GameItemOffer(2000, "Green Double Bed Blueprint", "GAME_ITEM_OFFER", "DAILY_OFFER", 270, false, 2000, 90);
         Offers.Add(offer);
 
@@ -371,7 +371,7 @@ public class JsonGen : MonoBehaviour
 
     //BLUEPRINT ITEM DATA
 
-    public void GenerateBluePrintITemDataFile()
+    public void GenerateBlueprintItemDataFile()
     {
         List<BlueprintItem> Blueprints = new List<BlueprintItem>();
 

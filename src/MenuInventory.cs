@@ -46,7 +46,7 @@ public class MenuInventory : MonoBehaviour, IContentLayout
     {
         inventoryItems = Managers.Inventory.GetAllItems();
 
-        int playerAvaibleSlots = Managers.Player.GetInventorySlots();
+        int playerAvailableSlots = Managers.Player.GetInventorySlots();
 
         for (int i = 0; i < MenuInventoryLayout.transform.childCount; i++)
         {
@@ -58,7 +58,7 @@ public class MenuInventory : MonoBehaviour, IContentLayout
                 MenuInventoryLayout.transform.GetChild(i).transform.GetChild(0).GetComponent<Image>().sprite = AssignSlotButtonImage(i);
                 MenuInventoryLayout.transform.GetChild(i).transform.GetChild(0).GetComponent<Image>().color = new Color(1, 1, 1, 1);
             }
-            else if (i < playerAvaibleSlots)
+            else if (i < playerAvailableSlots)
             {
                 //Empty available slots
                 Button button = MenuInventoryLayout.transform.GetChild(i).GetComponent<Button>();

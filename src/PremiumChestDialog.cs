@@ -15,8 +15,8 @@ public class PremiumChestDialog : MonoBehaviour, IGameDialog
     public void OpenChest()
     {
         // Determine how much free space your inventory has
-        int restspace = Managers.Player.GetInventorySlots() - Managers.Inventory.GetAllItems().Count;
-        if (restspace >= 3)
+        int freeSpace = Managers.Player.GetInventorySlots() - Managers.Inventory.GetAllItems().Count;
+        if (freeSpace >= 3)
         {
             Managers.Inventory.DeleteItemById(5005);
             for (int i = 0; i < 4; i++)
@@ -28,7 +28,7 @@ public class PremiumChestDialog : MonoBehaviour, IGameDialog
         else
         {
             // Shortfall against three slots, e.g. 1 free slot means 2 more are needed.
-            int neededInventorySpace = 3 - restspace;
+            int neededInventorySpace = 3 - freeSpace;
             UIManagers.Inventory.OpenAlertDialog(string.Format(Managers.Language.Texts[TextKeys.CHEST_NEEDS_INVENTORY_SPACE], neededInventorySpace));
             Managers.Audio.PlaySound("ERROR_SOUND");
 

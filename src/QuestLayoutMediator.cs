@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using UnityEngine;
 using UnityEngine.UI;
-using StringExtensions = System.String;
 
 /// <summary>
 /// Drives exactly three quest rows plus one highlighted quest; GetQuests must return at least three
@@ -64,7 +63,7 @@ public class QuestLayoutMediator : MonoBehaviour
 
     private List<Quest> _quests;
 
-    private int _higlhigtedQuest;
+    private int _highlightedQuest;
 
     public void SetQuests()
     {
@@ -103,16 +102,16 @@ public class QuestLayoutMediator : MonoBehaviour
         SecondQuestSliderText.text = _quests[1].CurrentObjectiveNumber + "/" + _quests[1].ObjectiveNumber;
         ThirdQuestSliderText.text = _quests[2].CurrentObjectiveNumber + "/" + _quests[2].ObjectiveNumber;
 
-        // _higlhigtedQuest starts at 0, so the first quest is highlighted until HighlightQuest is
+        // _highlightedQuest starts at 0, so the first quest is highlighted until HighlightQuest is
         // called.
-        UpdateHighlightedQuest(_quests[_higlhigtedQuest]);
+        UpdateHighlightedQuest(_quests[_highlightedQuest]);
 
         CheckForQuestCompleted();
     }
 
     public void HighlightQuest(int questNumber)
     {
-        _higlhigtedQuest = questNumber;
+        _highlightedQuest = questNumber;
 
         UpdateHighlightedQuest(_quests[questNumber]);
 

@@ -15,12 +15,12 @@ public static class RandomEvent<T>
     // With weights 3 and 1 the roll is 0 to 3; 0 to 2 picks the first key and 3 the second. A zero
     // sum makes the roll 0, which no key passes, so default(T) is returned.
     int randomNumber = UnityEngine.Random.Range(0, GetProbabilitySum(eventProbabilities));
-    int acumulator = 0;
+    int accumulator = 0;
 
     foreach (KeyValuePair<T, int> entry in eventProbabilities)
     {
-      acumulator += entry.Value;
-      if (randomNumber < acumulator)
+      accumulator += entry.Value;
+      if (randomNumber < accumulator)
       {
         return entry.Key;
       }

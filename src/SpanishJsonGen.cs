@@ -264,7 +264,7 @@ public class SpanishJsonGen : MonoBehaviour
     /// Blueprint ids 2000 to 2026 are the targets of the blueprint offers in
     /// GenerateGameItemOffers, so an id removed here leaves that offer pointing at nothing.
     /// </summary>
-    public void GenerateBluePrintITemDataFile()
+    public void GenerateBlueprintItemDataFile()
     {
         List<BlueprintItem> spanishBluePrintItems = new List<BlueprintItem>();
         // The last value cycles 145, 160, 180 in id order. It is set per entry and is not derived

@@ -54,7 +54,7 @@ public class SpawnHandler : MonoBehaviour {
 		_fishSpawnFactory.Startup();
 
 		respawnTimes = Managers.Environment.GetRespawnTimes();
-		diggingSpots = Managers.Environment.GetDigginSpots();
+		diggingSpots = Managers.Environment.GetDiggingSpots();
 
 		SetupListeners();
 
@@ -181,13 +181,13 @@ public class SpawnHandler : MonoBehaviour {
 		// or D.
 		if (respawnTimeKey.StartsWith("I") && currentInsectsInScene < MaxInsectsInScene) {
 
-			// Resert the time
+			// Reset the time
 			respawnTimes [respawnTimeKey] = DateTime.MinValue;
 
 			SpawnInsect();
 		}
 		else if (respawnTimeKey.StartsWith("F") && currentFishesInScene < MaxFishesInScene) {
-			// Resert the time
+			// Reset the time
 			respawnTimes [respawnTimeKey] = DateTime.MinValue;
 
 			SpawnFish();
@@ -195,7 +195,7 @@ public class SpawnHandler : MonoBehaviour {
 		else if (respawnTimeKey.StartsWith("D") && currentRandomDiggingSpotsInScene < MaxRandomDiggingSpotsInScene) {
 			SpawnRandomSpot();
 
-			// Resert the time
+			// Reset the time
 			respawnTimes[respawnTimeKey] = DateTime.MinValue;
 		}
 	}

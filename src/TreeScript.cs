@@ -90,7 +90,7 @@ public class TreeScript : MonoBehaviour {
 			// drop chance.
 			if (tapProbability < 7) {
 				Vector3 startingPosition = new Vector3 (transform.position.x, 4f, transform.position.z);
-				GameObject barrel = Instantiate (BarrelPrefab, startingPosition, Quaternion.Euler (-80, 0, 0)) as GameObject;
+				GameObject barrel = Instantiate (BarrelPrefab, startingPosition, Quaternion.Euler (-80, 0, 0));
 				Managers.HeadFeedback.ShowMessage ("!");
 				Managers.Audio.PlaySound ("DROP_SOUND");
 				StartCoroutine (DropBarrel (barrel.transform, startingPosition, 0.75F, 4));
