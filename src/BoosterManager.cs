@@ -48,11 +48,11 @@ public class BoosterManager : MonoBehaviour, IGameManager {
     }
 
     public void UseInsectBait() {
-        AddNewBooster(5006, 5);
+        AddNewBooster(GameItemId.INSECT_BAIT, 5);
     }
 
     public void UseFishBait() {
-        AddNewBooster(5007, 5);
+        AddNewBooster(GameItemId.FISH_BAIT, 5);
     }
 
     /// <summary>

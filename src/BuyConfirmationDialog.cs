@@ -144,7 +144,7 @@ public class BuyConfirmationDialog : MonoBehaviour, IGameDialog
         {
             // Generic offers branch on a fixed id. An id matching no branch still plays the buying
             // sound and returns true, so the caller charges for it.
-            if(offer.Id == 4001)
+            if(offer.Id == OfferId.HOUSE_REFORM)
             {
                 //Expande al isla
                 Vector2 newIslandSize = Managers.Player.GetHouseSize() + new Vector2(2, 2);
@@ -156,7 +156,7 @@ public class BuyConfirmationDialog : MonoBehaviour, IGameDialog
                 parameters.Add("BUYED_GENERIC_OFFER", offer.Name);
                 AnalyticsHelper.CreateEvent(name, parameters);
             }
-            else if(offer.Id == 3005)
+            else if(offer.Id == OfferId.ENERGY_REFILL)
             {
                 //Llena la energia
                 Managers.Energy.FillEnergy();
@@ -166,7 +166,7 @@ public class BuyConfirmationDialog : MonoBehaviour, IGameDialog
                 parameters.Add("BUYED_GENERIC_OFFER", offer.Name);
                 AnalyticsHelper.CreateEvent(name, parameters);
             }
-            else if(offer.Id == 3006)
+            else if(offer.Id == OfferId.ENERGY_CAPACITY)
             {
                 //totem
                 Managers.Player.AddEnergyTotem();
@@ -177,7 +177,7 @@ public class BuyConfirmationDialog : MonoBehaviour, IGameDialog
                 parameters.Add("BUYED_GENERIC_OFFER", offer.Name);
                 AnalyticsHelper.CreateEvent(name, parameters);
             }
-            else if(offer.Id == 3007)
+            else if(offer.Id == OfferId.INVENTORY_CAPACITY)
             {
                 //inventario
                 Managers.Player.AddInventorySlot();

@@ -19,15 +19,15 @@ public class ChestDialog : MonoBehaviour, IGameDialog
 
         int inventoryCapacity = Managers.Player.GetInventorySlots();
 
-        if (Managers.Inventory.IsItemInInventory(5002))
+        if (Managers.Inventory.IsItemInInventory(GameItemId.LUCKY_KEY))
         {
             // Free space is capacity minus the current item count, e.g. 12 slots holding 11 items
             // gives 1.
             int freeSpace = inventoryCapacity - inventoryItemsCount;
             if (freeSpace >= 2)
             {
-                Managers.Inventory.DeleteItemById(5002); //Este un item ya que los resources no se guardan en el inventario
-                Managers.Inventory.DeleteItemById(5000);
+                Managers.Inventory.DeleteItemById(GameItemId.LUCKY_KEY); //Este un item ya que los resources no se guardan en el inventario
+                Managers.Inventory.DeleteItemById(GameItemId.LUCKY_CHEST);
                 for (int i = 0; i < 4; i++)
                 {
                     Managers.Rewards.ClaimReward(Managers.Rewards.GetReward(Managers.Rewards.GetRandomRewardId()));

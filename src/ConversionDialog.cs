@@ -39,7 +39,7 @@ public class ConversionDialog : MonoBehaviour, IGameDialog
     {
         switch (itemId)
         {
-            case 5010://Coinbag
+            case GameItemId.BLUE_ROCK:
                 // Deletes by slot position rather than id, so exactly the item that was tapped is
                 // consumed.
                 Managers.Inventory.DeleteItem(itemPosition);
@@ -47,13 +47,13 @@ public class ConversionDialog : MonoBehaviour, IGameDialog
                 UIManagers.Inventory.OpenAlertDialog(string.Format(Managers.Language.Texts[TextKeys.ACQUIRED_BLUE_COINS], BLUE_COINS_CONVERSION));
                 Managers.Audio.PlaySound("REWARD_SOUND");
                 break;
-            case 5011://Wood
+            case GameItemId.WOOD_STICKS:
                 Managers.Inventory.DeleteItem(itemPosition);
                 Managers.Resources.AddResources("WOOD_RESOURCE", WOOD_CONVERSION);
                 UIManagers.Inventory.OpenAlertDialog(string.Format(Managers.Language.Texts[TextKeys.ACQUIRED_WOOD_STICKS], WOOD_CONVERSION));
                 Managers.Audio.PlaySound("REWARD_SOUND");
                 break;
-            case 5013://Coffer
+            case GameItemId.RUBY:
                 Managers.Inventory.DeleteItem(itemPosition);
                 Managers.Resources.AddResources("GEM_RESOURCE", GEMS_CONVERSION);
                 UIManagers.Inventory.OpenAlertDialog(string.Format(Managers.Language.Texts[TextKeys.ACQUIRED_GEMS], GEMS_CONVERSION));

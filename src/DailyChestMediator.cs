@@ -38,7 +38,7 @@ public class DailyChestMediator : MonoBehaviour
 	{
 		// Claiming sets a new deadline just under 24 hours from now and restarts the
 		// once-per-second countdown.
-		Managers.Rewards.ClaimReward(new GameItemReward(201,"GAME_ITEM",1,5000));
+		Managers.Rewards.ClaimReward(new GameItemReward(RewardId.CHEST_REWARD,"GAME_ITEM",1,GameItemId.LUCKY_CHEST));
 		DeactivateClaimButton();
 		PlayerPrefs.SetString("DAILY_CHEST_DATE", DateTime.Now.AddHours(23).AddMinutes(59).AddSeconds(59).ToString());
 		_nextChestTime = DateTime.Now.AddHours(23).AddMinutes(59).AddSeconds(59);

@@ -38,7 +38,7 @@ public class EnvironmentManager : MonoBehaviour, IGameManager, IGamePersistence 
 				// throws.
 				List<int> list = new List<int> (_diggingSpots.Keys);
 				foreach (int key in list) {
-					if (_diggingSpots [key] == 5008) {
+					if (_diggingSpots [key] == GameItemId.SKULL) {
 						_diggingSpots.Remove (key);
 					}
 				}

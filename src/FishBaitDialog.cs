@@ -15,7 +15,7 @@ public class FishBaitDialog : MonoBehaviour, IGameDialog
     public void UseBait()
     {
         Managers.Booster.UseFishBait();
-        Managers.Inventory.DeleteItemById(5007);
+        Managers.Inventory.DeleteItemById(GameItemId.FISH_BAIT);
         UIManagers.Inventory.OpenAlertDialog("Fish bait active! :)");
         Close();
     }

@@ -31,7 +31,7 @@ public class HouseOffers : MonoBehaviour, IContentLayout
 
             // Offer 4001 is blocked once the house width (x) reaches 10, by dimming the slot and
             // replacing its buy handler with an alert.
-            if (houseOffer.Id == 4001) {
+            if (houseOffer.Id == OfferId.HOUSE_REFORM) {
                 if (Managers.Player.GetHouseSize().x >= 10f) {
                     houseOfferSlot.GetComponent<CanvasGroup> ().alpha = .5f;
                     Transform offerButton = houseOfferSlot.transform.GetChild(2);

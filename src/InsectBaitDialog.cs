@@ -14,7 +14,7 @@ public class InsectBaitDialog : MonoBehaviour, IGameDialog
     public void UseBait()
     {
         Managers.Booster.UseInsectBait();
-        Managers.Inventory.DeleteItemById(5006);
+        Managers.Inventory.DeleteItemById(GameItemId.INSECT_BAIT);
         UIManagers.Inventory.OpenAlertDialog("Insect bait active! :)");
         Close();
     }

@@ -15,7 +15,7 @@ public static class PrefabNames {
 	/// Item ids that random digging spots may hold.
 	/// </summary>
 	public static readonly int[] DigableItems = new int[5]{ 
-		5010, 5011, 5012, 5013, 5015
+		GameItemId.BLUE_ROCK, GameItemId.WOOD_STICKS, GameItemId.SHELL, GameItemId.RUBY, GameItemId.GOLDEN_SHELL
 	};
 }
 

@@ -15,7 +15,7 @@ public class MapDialog : MonoBehaviour, IGameDialog
         if (Managers.Resources.GetResource("BLUE_COIN_RESOURCE") >= 5)
         {
             Managers.Environment.StartChestHunt();
-            Managers.Inventory.DeleteItemById(5001);
+            Managers.Inventory.DeleteItemById(GameItemId.MAP);
             Managers.Resources.RemoveResources("BLUE_COIN_RESOURCE", 5);
             UIManagers.Inventory.OpenAlertDialog(Managers.Language.Texts[TextKeys.CHEST_SPAWNED]);
             Managers.Audio.PlaySound("REWARD_SOUND");

@@ -61,8 +61,8 @@ public class OfferFactory : MonoBehaviour, IGameFactory
   public Dictionary<string, GameItemOffer> GetLuckOffers()
   {
     Dictionary<string, GameItemOffer> outputOffers = new Dictionary<string, GameItemOffer>();
-    outputOffers.Add("PREMIUM_CHEST_LUCK_OFFER", GetOfferById(3002) as GameItemOffer);
-    outputOffers.Add("KEY_LUCK_OFFER", GetOfferById(3001) as GameItemOffer);
+    outputOffers.Add("PREMIUM_CHEST_LUCK_OFFER", GetOfferById(OfferId.PREMIUM_LUCKY_CHEST) as GameItemOffer);
+    outputOffers.Add("KEY_LUCK_OFFER", GetOfferById(OfferId.LUCKY_KEY) as GameItemOffer);
 
     return outputOffers;
   }
@@ -85,8 +85,8 @@ public class OfferFactory : MonoBehaviour, IGameFactory
   {
     Dictionary<string, Offer> outputOffers = new Dictionary<string, Offer>();
 
-    outputOffers.Add("REFILL_ENERGY_OFFER", GetOfferById(3005));
-    outputOffers.Add("TOTEM_ENERGY_OFFER", GetOfferById(3006));
+    outputOffers.Add("REFILL_ENERGY_OFFER", GetOfferById(OfferId.ENERGY_REFILL));
+    outputOffers.Add("TOTEM_ENERGY_OFFER", GetOfferById(OfferId.ENERGY_CAPACITY));
 
     return outputOffers;
   }

@@ -21,8 +21,8 @@ public class PlayerManager : MonoBehaviour, IGameManager
   private int _houseWidth = 6;
   private int _houseLevel = 1;
   private int _inventorySlots = 15;
-  private int _houseWallsTextureId = 7000;
-  private int _houseFloorTextureId = 6000;
+  private int _houseWallsTextureId = GameItemId.WALL_1;
+  private int _houseFloorTextureId = GameItemId.FLOOR_1;
   /// <summary>
   /// HOUSE_WIDTH is the marker for an existing save; without it the field defaults above stay in
   /// place.

@@ -18,7 +18,7 @@ public class PremiumChestDialog : MonoBehaviour, IGameDialog
         int freeSpace = Managers.Player.GetInventorySlots() - Managers.Inventory.GetAllItems().Count;
         if (freeSpace >= 3)
         {
-            Managers.Inventory.DeleteItemById(5005);
+            Managers.Inventory.DeleteItemById(GameItemId.PREMIUM_LUCKY_CHEST);
             for (int i = 0; i < 4; i++)
             {
                 Managers.Rewards.ClaimReward(Managers.Rewards.GetReward(Managers.Rewards.GetRandomRewardId()));

@@ -59,7 +59,7 @@ public class QuestManager : MonoBehaviour, IGameManager
       // day.
       if (quest.QuestType.Equals("DIG_ITEM") && IsItANewDay())
       {
-        Managers.Environment.SpawnQuestItemInScene(5008, 3);
+        Managers.Environment.SpawnQuestItemInScene(GameItemId.SKULL, 3);
       }
     }
 

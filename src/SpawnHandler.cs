@@ -153,9 +153,9 @@ public class SpawnHandler : MonoBehaviour {
 		foreach(int diggingSpotNumber in diggingSpotKeys)
 		{
 			// If is the map
-			if (diggingSpots [diggingSpotNumber] == 5000) {
+			if (diggingSpots [diggingSpotNumber] == GameItemId.LUCKY_CHEST) {
 				_itemSpawnFactory.SpawnItemInScene (diggingSpotNumber,diggingSpots [diggingSpotNumber], "MAP_ITEM");
-			} else if (diggingSpots [diggingSpotNumber] == 5008) {			
+			} else if (diggingSpots [diggingSpotNumber] == GameItemId.SKULL) {			
 				_itemSpawnFactory.SpawnItemInScene (diggingSpotNumber,diggingSpots [diggingSpotNumber], "QUEST_ITEM");
 			}
 			else if (currentRandomDiggingSpotsInScene < MaxRandomDiggingSpotsInScene) {
@@ -283,7 +283,7 @@ public class SpawnHandler : MonoBehaviour {
 	}
 	public void SpawnChest()
 	{
-		KeyValuePair<int, int> spawnedDigingSpot = _itemSpawnFactory.SpawnItemInScene (5000,"MAP_ITEM");
+		KeyValuePair<int, int> spawnedDigingSpot = _itemSpawnFactory.SpawnItemInScene (GameItemId.LUCKY_CHEST,"MAP_ITEM");
 
 		diggingSpots.Add (spawnedDigingSpot.Key,spawnedDigingSpot.Value);
 

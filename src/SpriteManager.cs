@@ -73,18 +73,18 @@ public class SpriteManager : MonoBehaviour, IGameManager
         
         switch (type)
         {
-            case 10:
+            case SpriteAtlas.INVENTORY_FURNITURE_ATLAS:
                 return inventoryFurnitureAtlas[number];
-            case 20:
+            case SpriteAtlas.INVENTORY_BLUEPRINT_ATLAS:
                 //returns a normal blueprint texture for all of them
                 return inventoryBlueprintAtlas[0];
-            case 30:
+            case SpriteAtlas.INVENTORY_FISH_ATLAS:
                 return inventoryFishAtlas[number];
-            case 40:
+            case SpriteAtlas.INVENTORY_INSECT_ATLAS:
                 return inventoryInsectAtlas[number];
-            case 50:
+            case SpriteAtlas.INVENTORY_MISC_ATLAS:
                 return inventoryMiscAtlas[number];
-            case 60:
+            case SpriteAtlas.INVENTORY_HOUSE_DECO_ATLAS:
                 return inventoryHouseDecoAtlas[number];
             default:
                 return null;
@@ -104,15 +104,15 @@ public class SpriteManager : MonoBehaviour, IGameManager
         {
             // Shop type codes differ from the inventory ones: 30 is misc here but fish in
             // inventory, and 50 is resources here but misc there.
-            case 10:
+            case SpriteAtlas.SHOP_FURNITURE_ATLAS:
                 return shopFurnitureAtlas[number];
-            case 20:
+            case SpriteAtlas.SHOP_BLUEPRINT_ATLAS:
                 return shopBlueprintAtlas[0];
-            case 30:
+            case SpriteAtlas.SHOP_MISC_ATLAS:
                 return shopMiscAtlas[number];
-            case 40:
+            case SpriteAtlas.SHOP_HOUSE_DECO_ATLAS:
                 return shopHouseDecoAtlas[number];
-            case 50:
+            case SpriteAtlas.SHOP_RESOURCES_ATLAS:
                 return shopResourceAtlas[number];
             default:
                 return null;
@@ -128,11 +128,11 @@ public class SpriteManager : MonoBehaviour, IGameManager
         var number = int.Parse(textureId.ToString().Substring(2,2));
         
         // 60 picks a floor texture and 70 a wall texture. For example, 70003 gives wall index 3.
-        if (type == 60)
+        if (type == SpriteAtlas.HOUSE_FLOOR_ATLAS)
         {
             return _houseFloorTextures[number];
         }
-        if (type == 70)
+        if (type == SpriteAtlas.HOUSE_WALLS_ATLAS)
         {
             return _houseWallTextures[number];
         }

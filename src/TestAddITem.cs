@@ -5,7 +5,7 @@ public class TestAddITem : MonoBehaviour
 	public void AddKeyAndChest()
 	{
 		// Adds a fixed item id to the inventory.
-		Managers.Inventory.AddItem(5000);
+		Managers.Inventory.AddItem(GameItemId.LUCKY_CHEST);
 	}
 
 	public void AddResource()

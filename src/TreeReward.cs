@@ -11,13 +11,13 @@ public class TreeReward : MonoBehaviour, ITreeReward
   {
     Dictionary<int, int> dic = new Dictionary<int, int>();
 
-    int randomNumber = Random.Range(0, 30);
-    dic.Add(5003, 91);
-    dic.Add(5004, 91);
-    dic.Add(5014, 10);
-    dic.Add(5010, 4);
-    dic.Add(5001, 2);
-    dic.Add(2000 + randomNumber, 2);
+    int randomNumber = Random.Range(0, GameConstants.BLUEPRINT_NUMBER);
+    dic.Add(GameItemId.BANANA, 91);
+    dic.Add(GameItemId.COCONUT, 91);
+    dic.Add(GameItemId.PIRATE_SOUL, 10);
+    dic.Add(GameItemId.BLUE_ROCK, 4);
+    dic.Add(GameItemId.MAP, 2);
+    dic.Add(GameConstants.BLUEPRINT_SERIES_NUMBER + randomNumber, 2);
 
     return RandomEvent<int>.GetRandomEvent(dic);
   }

@@ -105,8 +105,8 @@ public class UIManagers : MonoBehaviour {
 	/// </summary>
 	private void SetDefaultInventory()
 	{
-		Managers.Inventory.AddItem(5005); 
-		Managers.Inventory.AddItem(5005); 
+		Managers.Inventory.AddItem(GameItemId.PREMIUM_LUCKY_CHEST); 
+		Managers.Inventory.AddItem(GameItemId.PREMIUM_LUCKY_CHEST); 
 		Managers.Resources.AddResources ("COIN_RESOURCE", 624);
 		Managers.Resources.AddResources ("WOOD_RESOURCE", 432);
 		Managers.Resources.AddResources ("GEM_RESOURCE", 50);
