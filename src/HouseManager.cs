@@ -78,11 +78,11 @@ public class HouseManager : MonoBehaviour, IGameManager {
         _houseModifier.ApplyWallsTexture(Managers.Player.GetHouseWallsTextureId());
     }
 
-    public void ApplyFloorTexture(int floorTextureid) {
+    public void ApplyFloorTexture(int floorTextureId) {
         // The old texture goes back to the inventory before the new one is applied.
         Managers.Inventory.AddItem(Managers.Player.GetHouseFloorTextureId());
-        _houseModifier.ApplyFloorTexture(floorTextureid);
-        Managers.Player.SetHouseFloorTExtureId(floorTextureid);
+        _houseModifier.ApplyFloorTexture(floorTextureId);
+        Managers.Player.SetHouseFloorTExtureId(floorTextureId);
     }
 
     public void ApplyWallTexture(int wallsTextureId) {

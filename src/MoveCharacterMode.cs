@@ -28,11 +28,11 @@ public class MoveCharacterMode : MonoBehaviour, IInputMode
         if (!Managers.Character.IsDoingAction())
         {
 
-            AnalizeInputForAndroid();
+            AnalyzeInputForAndroid();
         }
     }
 
-    private void AnalizeInputForAndroid()
+    private void AnalyzeInputForAndroid()
     {
         if (Input.touchCount > 0)
         {

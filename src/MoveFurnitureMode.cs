@@ -19,10 +19,10 @@ public class MoveFurnitureMode : MonoBehaviour, IInputMode {
 
     public void UpdateMode()
     {
-        AnalizeInputForAndroid();
+        AnalyzeInputForAndroid();
     }
 
-    private void AnalizeInputForAndroid()
+    private void AnalyzeInputForAndroid()
     {
         if (Input.touchCount > 0)
             _touch = Input.touches[0];
@@ -32,12 +32,12 @@ public class MoveFurnitureMode : MonoBehaviour, IInputMode {
             {
                 Ray ray = Camera.main.ScreenPointToRay(_touch.position);
 
-                float relativeYtouchPosition = ray.origin.y;
+                float relativeYTouchPosition = ray.origin.y;
                 // The direction is scaled so its y is 1; stepping back by origin.y lands on y = 0.
                 // For example, origin y 10 and direction (0, -0.5, 0.5) give a point 10 units
                 // further along z.
                 Vector3 direction = ray.direction / ray.direction.y;
-                Vector3 touchPosition = ray.origin - (direction * relativeYtouchPosition);
+                Vector3 touchPosition = ray.origin - (direction * relativeYTouchPosition);
 
                 // Snaps to a whole-unit grid by flooring; the height is forced to 2.
                 touchPosition.x = Mathf.FloorToInt(touchPosition.x);

@@ -89,9 +89,9 @@ public class OptionsDialogFactory : MonoBehaviour
 		return optionsDialog;
 	}
 
-	private void SetOptionsDialogListener(GameObject dialog, string optionsDialogtype, GameItem gameItem, int itemPosition)
+	private void SetOptionsDialogListener(GameObject dialog, string optionsDialogType, GameItem gameItem, int itemPosition)
 	{
-		if (optionsDialogtype.Equals ("FURNITURE_ITEM_OPTIONS_DIALOG")) 
+		if (optionsDialogType.Equals ("FURNITURE_ITEM_OPTIONS_DIALOG")) 
 		{
 			// Dialogs are reused, so old listeners are removed first; otherwise one click would
 			// act on items opened earlier.
@@ -111,7 +111,7 @@ public class OptionsDialogFactory : MonoBehaviour
 			}
 				);
 		} 
-		else if (optionsDialogtype.Equals ("USABLE_ITEM_OPTIONS_DIALOG") ) 
+		else if (optionsDialogType.Equals ("USABLE_ITEM_OPTIONS_DIALOG") ) 
 		{
 			dialog.transform.GetChild(2).GetComponent<Button>().onClick.RemoveAllListeners();
 			dialog.transform.GetChild(3).GetComponent<Button>().onClick.RemoveAllListeners();

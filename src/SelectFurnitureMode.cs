@@ -14,10 +14,10 @@ public class SelectFurnitureMode : MonoBehaviour, IInputMode {
 
     public void UpdateMode()
     {
-        AnalizeInputForAndroid();
+        AnalyzeInputForAndroid();
     }
 
-    private void AnalizeInputForAndroid()
+    private void AnalyzeInputForAndroid()
     {
         
         if (Input.touchCount > 0)

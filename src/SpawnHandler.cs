@@ -159,9 +159,9 @@ public class SpawnHandler : MonoBehaviour {
 				_itemSpawnFactory.SpawnItemInScene (diggingSpotNumber,diggingSpots [diggingSpotNumber], "QUEST_ITEM");
 			}
 			else if (currentRandomDiggingSpotsInScene < MaxRandomDiggingSpotsInScene) {
-				KeyValuePair<int, int> spawnedDigingSpot = _itemSpawnFactory.SpawnItemInScene (diggingSpotNumber,diggingSpots [diggingSpotNumber], "RANDOM_ITEM");
+				KeyValuePair<int, int> spawnedDiggingSpot = _itemSpawnFactory.SpawnItemInScene (diggingSpotNumber,diggingSpots [diggingSpotNumber], "RANDOM_ITEM");
 
-				diggingSpots [spawnedDigingSpot.Key] = spawnedDigingSpot.Value;
+				diggingSpots [spawnedDiggingSpot.Key] = spawnedDiggingSpot.Value;
 
 				string randomDiggingSpotKey = "DIGGING_SPOT_" + currentRandomDiggingSpotsInScene;
 
@@ -265,8 +265,8 @@ public class SpawnHandler : MonoBehaviour {
 
 	private void SpawnRandomSpot()
 	{
-		KeyValuePair<int, int> spawnedDigingSpot = _itemSpawnFactory.SpawnItemInScene ();
-		diggingSpots [spawnedDigingSpot.Key] = spawnedDigingSpot.Value;
+		KeyValuePair<int, int> spawnedDiggingSpot = _itemSpawnFactory.SpawnItemInScene ();
+		diggingSpots [spawnedDiggingSpot.Key] = spawnedDiggingSpot.Value;
 		currentRandomDiggingSpotsInScene ++;
 
 		SaveData ();
@@ -274,18 +274,18 @@ public class SpawnHandler : MonoBehaviour {
 
 	public void SpawnQuestItem(int itemId)
 	{
-		KeyValuePair<int, int> spawnedDigingSpot = _itemSpawnFactory.SpawnItemInScene (itemId,"QUEST_ITEM");
+		KeyValuePair<int, int> spawnedDiggingSpot = _itemSpawnFactory.SpawnItemInScene (itemId,"QUEST_ITEM");
 
 		// Add throws if the returned spawn number is already a key in diggingSpots.
-		diggingSpots.Add (spawnedDigingSpot.Key,spawnedDigingSpot.Value);
+		diggingSpots.Add (spawnedDiggingSpot.Key,spawnedDiggingSpot.Value);
 
 		SaveData ();
 	}
 	public void SpawnChest()
 	{
-		KeyValuePair<int, int> spawnedDigingSpot = _itemSpawnFactory.SpawnItemInScene (GameItemId.LUCKY_CHEST,"MAP_ITEM");
+		KeyValuePair<int, int> spawnedDiggingSpot = _itemSpawnFactory.SpawnItemInScene (GameItemId.LUCKY_CHEST,"MAP_ITEM");
 
-		diggingSpots.Add (spawnedDigingSpot.Key,spawnedDigingSpot.Value);
+		diggingSpots.Add (spawnedDiggingSpot.Key,spawnedDiggingSpot.Value);
 
 		SaveData ();
 	}
